@@ -23,7 +23,7 @@ public class PhantomTileMap
 		this.AddTexture(tex, tilesPerLine, numLines, textureWidth, textureHeight);
 	}
 	
-	public void DrawMid(int tileIdx, float xMid, float yMid, RenderTransform transform)
+	public void DrawMid(int tileIdx, float xMid, float yMid, RenderTransform transform = null)
 	{
 		// An all-zero rect is passed as the modifier when the caller gives none.
 		this.DrawMid (tileIdx, xMid,yMid, new PhantomRect(0f, 0f, 0f, 0f), transform);
