@@ -1,0 +1,47 @@
+using UnityEngine;
+using Xunit;
+
+public class PhantomTileMapTests
+{
+	// Two pages of 4 by 2 tiles of 32 pixels with a 1 pixel border: the first 256 by 128, the
+	// second 512 by 256, so a rect taken from the wrong page shows in its size.
+	private static PhantomTileMap MakeTwoPageMap(PhantomTexture secondPage)
+	{
+		PhantomTileMap map = new PhantomTileMap(new Texture2D(256, 128), 0.1f, 0.1f, 32f, 32f, 4, 2, 1, 256f, 128f);
+		map.AddTexture(secondPage, 4, 2, 512f, 256f);
+		return map;
+	}
+
+	[Fact]
+	public void FrameOnSecondPageFindsItsTextureAndRect()
+	{
+		PhantomTexture secondPage = new PhantomTexture(new Texture2D(512, 256));
+		PhantomTileMap map = MakeTwoPageMap(secondPage);
+
+		// Frame 13 is frame 5 of the second page: column 1, row 1, starting at 1 * 34 + 1 = 35.
+		Assert.Same(secondPage, map.GetTilemapTexture(map.GetTextureIndexFromFrame(13)));
+		PhantomRect rect = map.GetFrameExtractionRect(13);
+		Assert.Equal(35f / 512f, rect.x, 5);
+		Assert.Equal(35f / 256f, rect.y, 5);
+		Assert.Equal(32f / 512f, rect.w, 5);
+		Assert.Equal(32f / 256f, rect.h, 5);
+	}
+
+	[Fact]
+	public void DrawMidWithoutTransformDoesNotThrow()
+	{
+		PhantomTileMap map = MakeTwoPageMap(new PhantomTexture(new Texture2D(512, 256)));
+
+		Assert.Null(Record.Exception(() => map.DrawMid(13, 0.5f, 0.5f)));
+	}
+
+	[Fact]
+	public void FramePastTheTotalStaysOnTheLastPage()
+	{
+		PhantomTileMap map = MakeTwoPageMap(new PhantomTexture(new Texture2D(512, 256)));
+
+		Assert.Equal(0, map.GetTextureIndexFromFrame(7));
+		Assert.Equal(1, map.GetTextureIndexFromFrame(8));
+		Assert.Equal(1, map.GetTextureIndexFromFrame(40));
+	}
+}
