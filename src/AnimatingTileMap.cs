@@ -74,11 +74,6 @@ public class AnimatingTileMap
 		this.m_fFrameTime = PhantomUtil.PhantomGetTimeMS();
 	}
 	
-	public void StopAnimating()
-	{
-		this.m_bAnimating = false;
-	}
-	
 	/// <summary>
 	/// A looping animation counts as animating while it waits between runs.
 	/// </summary>

@@ -72,7 +72,7 @@ public class PhantomFont
 	/// <summary>
 	/// The width of the text in normalised screen units, unscaled.
 	/// </summary>
-	public float GetTextWidth(string text)
+	protected float GetTextWidth(string text)
 	{
 		float fWidth = 0.0f;
 		foreach (char c in text)

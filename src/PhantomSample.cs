@@ -87,12 +87,6 @@ public class PhantomSample
 		return this.m_pSource.isPlaying;
 	}
 	
-	public float GetVolume()
-	{
-		this.UpdateFade();
-		return this.m_pSource.volume;
-	}
-	
 	protected void StartFade(float fStartVolume, float fEndVolume, float durationMS)
 	{
 		this.m_bFading = true;

@@ -43,7 +43,6 @@ public class PhantomSprite
 	protected float m_fXScale = 1.0f;
 	protected float m_fYScale = 1.0f;
 	protected bool m_bVisible = true;
-	protected bool m_bKeepBetweenScenes;
 	
 	protected List<QueuedAction> m_Actions = new List<QueuedAction>();
 	
@@ -172,11 +171,11 @@ public class PhantomSprite
 	}
 	
 	/// <summary>
-	/// Marks a text sprite to be kept when the scene changes, rather than dropped with it.
+	/// Keeps a text sprite when the scene changes. A sprite here is a plain object that no scene
+	/// change drops, so it is always kept and there is nothing to change.
 	/// </summary>
 	public void KeepTextObjectBetweenScenes()
 	{
-		this.m_bKeepBetweenScenes = true;
 	}
 	#endregion
 	

@@ -28,11 +28,6 @@ public class PhantomText
 		this.m_strText = text;
 	}
 	
-	public string GetText()
-	{
-		return this.m_strText;
-	}
-	
 	public void SetFont(PhantomFont font)
 	{
 		this.m_pFont = font;

@@ -33,16 +33,6 @@ public class PhantomTexture
 		this.m_rSourceRect = sourceRect;
 	}
 	
-	public float GetDrawWidth()
-	{
-		return this.m_fDrawWidth;
-	}
-	
-	public float GetDrawHeight()
-	{
-		return this.m_fDrawHeight;
-	}
-	
 	/// <summary>
 	/// Draws the image centred on the point, at its draw size times the transform's scales. A
 	/// null transform draws it as it is.
