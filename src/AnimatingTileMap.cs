@@ -10,7 +10,6 @@ public class AnimatingTileMap
 	protected int m_iStaticFrame;
 	protected int m_iFirstAnimFrame;
 	protected int m_iLastAnimFrame;
-	protected int m_iStartFrame;
 	protected float m_fFPS;
 	protected bool m_bLoop;
 	protected float m_fLoopDelay;
@@ -43,7 +42,6 @@ public class AnimatingTileMap
 		this.m_fFPS = fps;
 		this.m_bLoop = bLoop;
 		this.m_fLoopDelay = fLoopDelay;
-		this.m_iStartFrame = iStartFrame;
 		this.m_iCurrentFrame = iStartFrame;
 	}
 	
