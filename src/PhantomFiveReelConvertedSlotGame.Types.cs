@@ -96,11 +96,11 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame
 		/// </summary>
 		public float GetPctToDestination()
 		{
-			if (!this.m_bMoving || this.m_dwTravelTime <= 0.0f)
+			if (!this.m_bMoving)
 			{
 				return 1.0f;
 			}
-			return Mathf.Min((PhantomUtil.PhantomGetTimeMS() - this.m_dwMoveStartTime) / this.m_dwTravelTime, 1.0f);
+			return PhantomUtil.GetTimedProgress(this.m_dwMoveStartTime, this.m_dwTravelTime);
 		}
 		
 		public virtual void Update()
@@ -298,7 +298,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame
 			float fNow = PhantomUtil.PhantomGetTimeMS();
 			if (this.m_bFading)
 			{
-				float fPct = (this.m_fFadeDuration > 0.0f) ? Mathf.Min((fNow - this.m_fFadeStartTime) / this.m_fFadeDuration, 1.0f) : 1.0f;
+				float fPct = PhantomUtil.GetTimedProgress(this.m_fFadeStartTime, this.m_fFadeDuration);
 				this.m_fFade = this.m_fFadeStart + (this.m_fFadeEnd - this.m_fFadeStart) * fPct;
 				if (fPct >= 1.0f)
 				{
@@ -325,7 +325,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame
 			}
 			if (this.m_bScaling)
 			{
-				float fPct = (this.m_fScaleDuration > 0.0f) ? Mathf.Min((fNow - this.m_fScaleStartTime) / this.m_fScaleDuration, 1.0f) : 1.0f;
+				float fPct = PhantomUtil.GetTimedProgress(this.m_fScaleStartTime, this.m_fScaleDuration);
 				if (this.m_bScalingInAndOut)
 				{
 					fPct = fPct * fPct * (3.0f - 2.0f * fPct);

@@ -352,7 +352,7 @@ public class PhantomSprite
 				action.bStarted = true;
 				this.StartAction(action);
 			}
-			float fPct = (action.fDuration > 0.0f) ? Mathf.Min((fNow - action.fStartTime) / action.fDuration, 1.0f) : 1.0f;
+			float fPct = PhantomUtil.GetTimedProgress(action.fStartTime, action.fDuration);
 			this.ApplyAction(action, fPct);
 			if (fPct >= 1.0f)
 			{

@@ -136,6 +136,18 @@ public class PhantomUtil
 		return height * (-(Mathf.Pow ((2 * (interp - 0.5f)), 2)) + 1) + (interp) * (y2 - y1) + y1;
 	}
 	
+	/// <summary>
+	/// How far a timed change that started at fStartTime and lasts fDurationMS has gone by now,
+	/// from 0 to 1; a change with no duration is done at once.
+	/// </summary>
+	public static float GetTimedProgress (float fStartTime, float fDurationMS)
+	{
+		if (fDurationMS <= 0.0f) {
+			return 1.0f;
+		}
+		return Mathf.Min ((PhantomGetTimeMS () - fStartTime) / fDurationMS, 1.0f);
+	}
+	
 	public static PhantomRect CreateRectFromCenterCoord (float centerX, float centerY, float width, float height)
 	{
 		return new PhantomRect (centerX - width / 2.0f, centerY - height / 2.0f, width, height);
