@@ -136,7 +136,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	private S_MPPClimberGuy m_Climber;
 
     // Bonus Stuff
-    private MAYAN_PP_PROGRESSIVE_BANKS m_eBonusProgressiveBank          = MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_MASTER;
+    private MAYAN_PP_PROGRESSIVE_BANKS m_eBonusProgressiveBank          = MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT;
 
     private PhantomTexture m_strTempleProgLabel                         = null;
 	

@@ -53,10 +53,14 @@ public class PhantomSample
 		this.m_pSource.Play();
 	}
 	
+	/// <summary>
+	/// A sample with no sound loaded yet has nothing to stop.
+	/// </summary>
 	public void Stop()
 	{
 		this.m_bFading = false;
-		this.m_pSource.Stop();
+		if (this.m_pSource != null)
+			this.m_pSource.Stop();
 	}
 	
 	/// <summary>

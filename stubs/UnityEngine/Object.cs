@@ -69,6 +69,30 @@ namespace UnityEngine
 			return component;
 		}
 
+		public Component AddComponent(System.Type componentType)
+		{
+			Component component = (Component)System.Activator.CreateInstance(componentType);
+			component.gameObject = this;
+			this.m_Components.Add(component);
+			return component;
+		}
+
+		/// <summary>
+		/// Calls the named method, at any access level and with no arguments, on every component
+		/// that has one.
+		/// </summary>
+		public void SendMessage(string methodName)
+		{
+			foreach (Component component in this.m_Components.ToArray())
+			{
+				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+				if (method != null)
+				{
+					method.Invoke(component, null);
+				}
+			}
+		}
+
 		public T GetComponent<T>() where T : Component
 		{
 			foreach (Component component in this.m_Components)

@@ -79,11 +79,21 @@ namespace UnityEngine
 	public static class Graphics
 	{
 		/// <summary>
+		/// Not an engine member: the stand-in shows nothing, so a host that wants to know what the
+		/// screen would show is told of each drawing call here.
+		/// </summary>
+		public static System.Action<Rect, Texture, Rect, Color> onDrawTexture;
+
+		/// <summary>
 		/// The engine would draw the source part of the texture into the screen rect, in pixels
 		/// from the top left, tinted by the colour. The stand-in draws nothing.
 		/// </summary>
 		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color)
 		{
+			if (onDrawTexture != null)
+			{
+				onDrawTexture(screenRect, texture, sourceRect, color);
+			}
 		}
 	}
 }
