@@ -14,7 +14,7 @@ using UnityEngine;
 public static class Program
 {
 	const float FRAME_SECONDS = 1.0f / 60.0f;
-	const float QUIET_SECONDS = 3.0f;
+	const float QUIET_SECONDS = 6.0f;
 	const float MAX_SETTLE_SECONDS = 120.0f;
 
 	static GameObject s_GameObject;
@@ -120,12 +120,12 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Lets time pass until the game has been quiet for a while.
+	/// Lets time pass until the game has sent no event for a while since the command.
 	/// </summary>
 	static void Settle()
 	{
 		float fStart = Time.time;
-		while (Time.time - s_Casino.fLastEventTime < QUIET_SECONDS && Time.time - fStart < MAX_SETTLE_SECONDS)
+		while (Time.time - Math.Max(s_Casino.fLastEventTime, fStart) < QUIET_SECONDS && Time.time - fStart < MAX_SETTLE_SECONDS)
 			Frame();
 	}
 
