@@ -121,6 +121,10 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	#region Start
 	
+	/// <summary>
+	/// The slot type is five-reel from the start; a game of another type sets its own before it
+	/// calls this.
+	/// </summary>
 	public virtual void Awake()
 	{
 		this.Init();
