@@ -1,13 +1,10 @@
-using UnityEngine;
-
 /// <summary>
 /// Shows a win on the reels: a line through the cells of a payline, or a box around one cell, with
-/// the credits won beside it. The line art is missing, so both are drawn with a blank texture.
+/// the credits won beside it. The line art is missing, so both are drawn as the game's plain panels.
 /// </summary>
 public class PaylineRenderer
 {
 	protected PhantomFiveReelConvertedSlotGame m_pGame;
-	protected PhantomTexture m_pLineTexture = new PhantomTexture(new Texture2D(1, 1), 1.0f, 1.0f);
 	protected PhantomText m_pCreditsText;
 	
 	public PhantomColor lineColor = new PhantomColor(1.0f, 0.0f, 0.0f, 1.0f);
@@ -49,9 +46,7 @@ public class PaylineRenderer
 	
 	protected void DrawBar(float x, float y, float w, float h, PhantomColor color)
 	{
-		RenderTransform transform = new RenderTransform();
-		transform.color = color;
-		this.m_pLineTexture.Draw(PhantomUtil.CreateRectFromCenterCoord(x, y, w, h), new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f), transform);
+		this.m_pGame.DrawPanel(PhantomUtil.CreateRectFromCenterCoord(x, y, w, h), color);
 	}
 	
 	protected void DrawCredits(int creditsWon, float x, float y)

@@ -92,13 +92,14 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	protected int m_iReelsLanded;
 	protected long m_i64PayoutTotal;
 	protected float m_fPayoutTime;
+	protected float m_fPayoutDuration;
 	protected float m_fWinningLineTime;
 	protected bool m_bReturnToBonusAfterPayout;
 	protected SlotCounterLoop m_pCounterLoop = new SlotCounterLoop();
 	protected PhantomSample[] m_pSlotSounds = new PhantomSample[(int)SoundTypes.MAX_ENUM];
 	protected PhantomSample m_pMusic;
 	protected PhantomText m_pDashboardText;
-	protected PhantomTexture m_pButtonTexture;
+	protected PhantomTexture m_pPanelTexture;
 	
 	/// <summary>
 	/// The same list as currentWinningLines.
@@ -211,7 +212,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	}
 	
 	/// <summary>
-	/// The dashboard font, the button art and the text line that draws them. The art is missing,
+	/// The dashboard font, the panel art and the text line that draws them. The art is missing,
 	/// so the textures are blank.
 	/// </summary>
 	public virtual void InitGraphics()
@@ -221,7 +222,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		for (int i = 0; i < strCharacters.Length; i++)
 			this.dashboardFont.AddCharacter(strCharacters[i], 14);
 		this.m_pDashboardText = new PhantomText(this.dashboardFont);
-		this.m_pButtonTexture = new PhantomTexture(new Texture2D(1, 1), 1.0f, 1.0f);
+		this.m_pPanelTexture = new PhantomTexture(new Texture2D(1, 1), 1.0f, 1.0f);
 	}
 	
 	/// <summary>
@@ -594,9 +595,10 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		this.m_fPayoutTime = this.timeGetTime();
 		this.m_fWinningLineTime = this.m_fPayoutTime;
 		this.m_iCurrentWinningLineIndex = 0;
+		this.m_fPayoutDuration = this.m_iNumberOfNormalPayCounterLoops * this.GetCounterLoopBeatTime(CreditCounterLoopTypes.NORMAL);
 		if (this.GetSmallPaySFXFilename().Length > 0 && this.m_i64PayoutTotal <= this.m_iNumberOfPaylines * this.m_iMaxBetPerLine)
 		{
-			this.m_fPayoutTime -= (this.m_iNumberOfNormalPayCounterLoops - this.m_iNumberOfSmallPaySounds) * this.GetCounterLoopBeatTime(CreditCounterLoopTypes.NORMAL);
+			this.m_fPayoutDuration = this.m_iNumberOfSmallPaySounds * this.GetCounterLoopBeatTime(CreditCounterLoopTypes.NORMAL);
 			this.m_pCounterLoop.Start(this.GetSmallPaySFXFilename(), string.Empty, this.GetCounterLoopBeatTime(CreditCounterLoopTypes.NORMAL));
 		}
 		else
@@ -622,8 +624,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	protected void UpdatePayouts()
 	{
-		float fDuration = this.m_iNumberOfNormalPayCounterLoops * this.GetCounterLoopBeatTime(CreditCounterLoopTypes.NORMAL);
-		long i64Counted = (long)(this.m_i64PayoutTotal * PhantomUtil.GetTimedProgress(this.m_fPayoutTime, fDuration));
+		long i64Counted = (long)(this.m_i64PayoutTotal * PhantomUtil.GetTimedProgress(this.m_fPayoutTime, this.m_fPayoutDuration));
 		this.CountCredits(i64Counted - (this.m_i64PayoutTotal - this.m_i64CreditsToPayout));
 		if (this.currentWinningLines.Size() > 1 && this.timeGetTime() - this.m_fWinningLineTime >= WINNING_LINE_SHOW_TIME)
 			this.AdvanceWinningLines();
@@ -727,8 +728,9 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		if (task.line.symbolsOfInterest.Size() > 0)
 		{
 			int iSymbol = (task.line.winningSymbolTypes.Size() > 0) ? task.line.winningSymbolTypes[0] : this.GetBonusSymbol();
-			if (this.GetTriggeredFeatureSoundFilename(iSymbol).Length > 0)
-				this.PlaySound(this.GetTriggeredFeatureSoundFilename(iSymbol));
+			string strTriggeredSound = this.GetTriggeredFeatureSoundFilename(iSymbol);
+			if (strTriggeredSound.Length > 0)
+				this.PlaySound(strTriggeredSound);
 		}
 		this.InitBonus();
 		// The bonus may have ended already inside InitBonus.
@@ -791,7 +793,6 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		this.m_iReelsLanded = 0;
 		this.m_fSpinStartTime = this.timeGetTime();
 		this.m_strEncouragementText = this.GetEncouragementText();
-		this.ClearWinningLines();
 		this.SetAllSymbolsState(SymbolStates.IDLE);
 		for (int reel = 0; reel < this.m_iNumberOfReels; reel++)
 			this.slotReels[reel].SetReelPosition(Random.Range(0, this.slotReels[reel].GetNumberOfStops()));
@@ -1061,6 +1062,16 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	#region Render layers
 	
+	/// <summary>
+	/// A plain panel of one colour: the art for panels, buttons and lines is missing.
+	/// </summary>
+	public void DrawPanel(PhantomRect r, PhantomColor color)
+	{
+		RenderTransform transform = new RenderTransform();
+		transform.color = color;
+		this.m_pPanelTexture.Draw(r, new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f), transform);
+	}
+	
 	protected void DrawDashboardText(string strText, float x, float y)
 	{
 		this.m_pDashboardText.SetText(strText);
@@ -1073,11 +1084,9 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// </summary>
 	public void RenderReelPlateLayer()
 	{
-		RenderTransform transform = new RenderTransform();
-		transform.color = new PhantomColor(0.1f, 0.1f, 0.1f, 1.0f);
 		PhantomRect first = this.GetSymbolBoundingRect(0, 1);
 		PhantomRect last = this.GetSymbolBoundingRect(this.m_iNumberOfReels - 1, this.m_iNumberOfRows);
-		this.m_pButtonTexture.Draw(new PhantomRect(first.x, first.y, last.x + last.w - first.x, last.y + last.h - first.y), new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f), transform);
+		this.DrawPanel(new PhantomRect(first.x, first.y, last.x + last.w - first.x, last.y + last.h - first.y), new PhantomColor(0.1f, 0.1f, 0.1f, 1.0f));
 	}
 	
 	public void RenderCaseDenomination()
@@ -1096,12 +1105,11 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// </summary>
 	public void RenderSlotCaseButtons()
 	{
+		PhantomPoint mouse = this.GetMousePosition();
 		for (int i = (int)SlotActions.MAX_BET; i < slotCaseButtonRects.Length; i++)
 		{
-			RenderTransform transform = new RenderTransform();
-			float fShade = this.IsPointInRect(this.GetMousePosition(), slotCaseButtonRects[i]) ? 0.8f : 0.5f;
-			transform.color = new PhantomColor(fShade, fShade, fShade, 1.0f);
-			this.m_pButtonTexture.Draw(slotCaseButtonRects[i], new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f), transform);
+			float fShade = this.IsPointInRect(mouse, slotCaseButtonRects[i]) ? 0.8f : 0.5f;
+			this.DrawPanel(slotCaseButtonRects[i], new PhantomColor(fShade, fShade, fShade, 1.0f));
 			PhantomPoint mid = slotCaseButtonRects[i].Center();
 			this.DrawDashboardText(((SlotActions)i).ToString().Replace('_', ' '), mid.x, mid.y);
 		}
