@@ -56,6 +56,8 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	public int m_iNumberOfReels;
 	public int m_iNumberOfRows;
+	public int[] m_iReelStartsOnRowIndex;
+	public int[] m_iReelEndsOnRowIndex;
 	public int m_iNumberOfPaylines;
 	public int m_iPaylinesBetCount;
 	public int m_iBetPerLine;
@@ -148,6 +150,8 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	{
 		this.m_iNumberOfReels = 5;
 		this.m_iNumberOfRows = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType);
+		this.m_iReelStartsOnRowIndex = new int[] { 1, 1, 1, 1, 1 };
+		this.m_iReelEndsOnRowIndex = new int[] { this.m_iNumberOfRows, this.m_iNumberOfRows, this.m_iNumberOfRows, this.m_iNumberOfRows, this.m_iNumberOfRows };
 		this.m_iNumberOfPaylines = s_iPaylines.GetLength(0);
 		this.m_iPaylinesBetCount = this.m_iNumberOfPaylines;
 		this.m_iBetPerLine = 1;
@@ -217,7 +221,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// </summary>
 	public virtual void InitGraphics()
 	{
-		string strCharacters = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ:$.,/'!- ";
+		string strCharacters = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz:$.,/'!- ";
 		this.dashboardFont = new PhantomFont(new Texture2D(512, 128), 16, 24, strCharacters.Length, 512, 128);
 		for (int i = 0; i < strCharacters.Length; i++)
 			this.dashboardFont.AddCharacter(strCharacters[i], 14);
@@ -383,7 +387,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	#region The window
 	
-	public int GetSymbolImageIndex(int reel, int row)
+	public virtual int GetSymbolImageIndex(int reel, int row)
 	{
 		return this.slotReels[reel].GetReelSymbol(row);
 	}
@@ -393,7 +397,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		return PhantomUtil.CreateRectFromCenterCoord(this.symbolCoords[reel, row].x, this.symbolCoords[reel, row].y, SlotUtilityFunctions.GetSymbolWidth(this.m_eSlotType), SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType));
 	}
 	
-	public int GetPaylineRow(int reel, int paylineIndex)
+	public virtual int GetPaylineRow(int reel, int paylineIndex)
 	{
 		return s_iPaylines[paylineIndex, reel];
 	}
@@ -401,7 +405,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	public int GetNumberOfSymbolsOnThisReel(int reel, int symbol)
 	{
 		int iCount = 0;
-		for (int row = 1; row <= this.m_iNumberOfRows; row++)
+		for (int row = this.m_iReelStartsOnRowIndex[reel]; row <= this.m_iReelEndsOnRowIndex[reel]; row++)
 			if (this.GetSymbolImageIndex(reel, row) == symbol)
 				iCount++;
 		return iCount;
@@ -420,7 +424,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// </summary>
 	public int GetSymbolsRowOnThisReel(int reel, int symbol)
 	{
-		for (int row = 1; row <= this.m_iNumberOfRows; row++)
+		for (int row = this.m_iReelStartsOnRowIndex[reel]; row <= this.m_iReelEndsOnRowIndex[reel]; row++)
 			if (this.GetSymbolImageIndex(reel, row) == symbol)
 				return row;
 		return -1;
@@ -537,6 +541,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 				continue;
 			info.winningSymbolCount = iCount;
 			info.creditsWon = iPay * this.m_iBetPerLine * this.GetMultiplierForPayout();
+			info.text = "Line " + StringConverter.ToString(line + 1) + " Pays " + StringConverter.ToString(info.creditsWon);
 			info.AddWinningSymbol(iSymbol);
 			if (bWildInRun)
 			{
@@ -562,7 +567,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		info.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 		info.AddWinningSymbol(iScatter);
 		for (int reel = 0; reel < this.m_iNumberOfReels; reel++)
-			for (int row = 1; row <= this.m_iNumberOfRows; row++)
+			for (int row = this.m_iReelStartsOnRowIndex[reel]; row <= this.m_iReelEndsOnRowIndex[reel]; row++)
 				if (this.IsAScatterSymbol(this.GetSymbolImageIndex(reel, row)))
 					info.AddSymbolOfInterest(reel, row);
 		info.winningSymbolCount = info.symbolsOfInterest.Size();
@@ -571,6 +576,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		info.creditsWon = this.m_iSymbolPays[iScatter, System.Math.Min(info.winningSymbolCount, 5) - 1] * this.GetTotalBet() * this.GetMultiplierForPayout();
 		if (info.creditsWon <= 0)
 			return;
+		info.text = "Scatter Pays " + StringConverter.ToString(info.creditsWon);
 		this.currentWinningLines.PushBack(info);
 		this.m_i64CreditsToPayout += info.creditsWon;
 		SlotEventDispatcher.Broadcast(new SlotEventScatterPay(info.winningSymbolCount, this.m_bDoingFreeSpins, info.creditsWon));
@@ -749,7 +755,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		this.StartPayouts(false);
 	}
 	
-	protected void EndCurrentBonus(long i64CreditsPaid)
+	protected virtual void EndCurrentBonus(long i64CreditsPaid)
 	{
 		if (this.m_pCurrentBonus == null)
 			return;
@@ -1001,20 +1007,39 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 			this.UpdatePayouts();
 			break;
 		case GameStates.DOING_BONUS:
-			switch (this.GetCurrentBonusID())
-			{
-			case 3: this.UpdatePostPayoutBonus(); break;
-			case 1: this.UpdateOnReelsSpecial(); break;
-			case 0: this.UpdateSecondScreenBonus(); break;
-			}
+			this.UpdateBonus();
 			break;
+		}
+	}
+	
+	/// <summary>
+	/// The bonus families by the running bonus's ID: 3 after the payout, 1 on the reels, 0 on a
+	/// second screen.
+	/// </summary>
+	public virtual void UpdateBonus()
+	{
+		switch (this.GetCurrentBonusID())
+		{
+		case 3: this.UpdatePostPayoutBonus(); break;
+		case 1: this.UpdateOnReelsSpecial(); break;
+		case 0: this.UpdateSecondScreenBonus(); break;
+		}
+	}
+	
+	public virtual void RenderBonusRound()
+	{
+		switch (this.GetCurrentBonusID())
+		{
+		case 3: this.RenderPostPayoutBonus(); break;
+		case 1: this.RenderOnReelsSpecial(); break;
+		case 0: this.RenderSecondScreenBonus(); break;
 		}
 	}
 	
 	/// <summary>
 	/// Moves the symbol animations on.
 	/// </summary>
-	public void UpdateSymbolOverlayLayer()
+	public virtual void UpdateSymbolOverlayLayer()
 	{
 		if (this.animatingSymbols == null)
 			return;
@@ -1025,18 +1050,17 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// <summary>
 	/// Unity's drawing message: the pay charts, the running bonus's screen, or the reels.
 	/// </summary>
-	public void OnGUI()
+	public virtual void OnGUI()
 	{
 		if (this.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 		{
 			this.RenderPaycharts();
 			return;
 		}
-		switch (this.GetCurrentBonusID())
+		if (this.GetCurrentBonusID() >= 0)
 		{
-		case 3: this.RenderPostPayoutBonus(); return;
-		case 1: this.RenderOnReelsSpecial(); return;
-		case 0: this.RenderSecondScreenBonus(); return;
+			this.RenderBonusRound();
+			return;
 		}
 		this.RenderReelPlateLayer();
 		this.RenderCaseDenomination();
@@ -1082,7 +1106,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	/// <summary>
 	/// The plate art is missing; the window is a dark panel behind the symbols.
 	/// </summary>
-	public void RenderReelPlateLayer()
+	public virtual void RenderReelPlateLayer()
 	{
 		PhantomRect first = this.GetSymbolBoundingRect(0, 1);
 		PhantomRect last = this.GetSymbolBoundingRect(this.m_iNumberOfReels - 1, this.m_iNumberOfRows);
@@ -1127,11 +1151,11 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	{
 		for (int reel = 0; reel < this.m_iNumberOfReels; reel++)
 		{
-			PhantomRect top = this.GetSymbolBoundingRect(reel, 1);
-			DrawUtils.SetClipRect(new PhantomRect(top.x, top.y, top.w, top.h * this.m_iNumberOfRows));
+			PhantomRect top = this.GetSymbolBoundingRect(reel, this.m_iReelStartsOnRowIndex[reel]);
+			DrawUtils.SetClipRect(new PhantomRect(top.x, top.y, top.w, top.h * (this.m_iReelEndsOnRowIndex[reel] - this.m_iReelStartsOnRowIndex[reel] + 1)));
 			bool bSpinning = this.m_eGameState == GameStates.SPINNING_REELS && reel >= this.m_iReelsLanded;
 			int iScroll = (int)((this.timeGetTime() - this.m_fSpinStartTime) / REEL_SYMBOL_SCROLL_TIME);
-			for (int row = 1; row <= this.m_iNumberOfRows; row++)
+			for (int row = this.m_iReelStartsOnRowIndex[reel]; row <= this.m_iReelEndsOnRowIndex[reel]; row++)
 			{
 				if (bSpinning)
 				{
@@ -1174,20 +1198,18 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	{
 	}
 	
-	public void RenderCreditAndBetInformation()
+	public virtual void RenderCreditAndBetInformation()
 	{
 		this.DrawDashboardText("CREDITS " + StringConverter.ToString(this.m_i64Credits), 0.15f, 0.82f);
 		this.DrawDashboardText("LINES " + StringConverter.ToString(this.m_iPaylinesBetCount) + " BET " + StringConverter.ToString(this.m_iBetPerLine), 0.5f, 0.82f);
 		this.DrawDashboardText("WIN " + StringConverter.ToString(this.m_i64WinAmount), 0.85f, 0.82f);
 	}
 	
-	public void RenderDashboardInformationText()
+	public virtual void RenderDashboardInformationText()
 	{
 		if (this.m_eGameState == GameStates.SHOWING_PAYOUTS && this.currentWinningLines.Size() > 0)
 		{
-			WinningLineInfo line = this.currentWinningLines[this.m_iCurrentWinningLineIndex];
-			string strWhere = (line.winningLineType == WinningLineTypes.PAYLINE) ? "LINE " + StringConverter.ToString(line.paylineIndex + 1) : "SCATTER";
-			this.DrawDashboardText(strWhere + " PAYS " + StringConverter.ToString(line.creditsWon), 0.5f, 0.78f);
+			this.DrawDashboardText(this.currentWinningLines[this.m_iCurrentWinningLineIndex].text, 0.5f, 0.78f);
 		}
 	}
 	

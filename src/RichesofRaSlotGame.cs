@@ -1588,7 +1588,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				RenderTransform renderTransform = new RenderTransform ();
 				RenderTransform renderTransform2 = new RenderTransform ();
 				// Asks for money when credits cannot cover all lines at the current bet per line.
-				if (this.m_eGameState == GameStates.INSERT_CASH || (this.m_eGameState == GameStates.PLACING_BETS && this.m_iCredits < this.m_iBetPerLine * this.m_iPaylinesBetCount)) {
+				if (this.m_eGameState == GameStates.INSERTING_MONEY || (this.m_eGameState == GameStates.PLACING_BETS && this.m_iCredits < this.m_iBetPerLine * this.m_iPaylinesBetCount)) {
 						if (!this.m_bTournamentMode) {
 								text = "Insert Money";
 								this.centerStatusText.SetMidPosition (this.pDashInfoOverlayCoord);

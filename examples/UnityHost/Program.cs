@@ -20,9 +20,12 @@ public static class Program
 	static GameObject s_GameObject;
 	static Casino s_Casino = new Casino();
 	static Texture2D s_SymbolTexture;
+	static SymbolSheet s_Sheet;
 	static bool s_bWindowWanted;
+	static float s_fWindowWantedTime;
 	static bool s_bWindowWantedThisFrame;
 	static Dictionary<string, int> s_WindowCells = new Dictionary<string, int>();
+	static HashSet<string> s_AnimatedCells = new HashSet<string>();
 	static Dictionary<Texture, string> s_TextureNames = new Dictionary<Texture, string>();
 	static string s_strScreen = "reels";
 	static Texture s_FirstTextureThisFrame;
@@ -30,9 +33,9 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Type gameType = (args.Length == 1) ? typeof(PhantomGame).Assembly.GetType(args[0] + "SlotGame") : null;
-		if (gameType == null || !gameType.IsSubclassOf(typeof(PhantomGame)))
+		if (gameType == null || !SymbolSheet.s_Sheets.TryGetValue(args[0], out s_Sheet))
 		{
-			Console.Error.WriteLine("usage: UnityHost MayanClimber");
+			Console.Error.WriteLine("usage: UnityHost MayanClimber|RichesofRa");
 			return 1;
 		}
 		s_GameObject = new GameObject(args[0]);
@@ -47,7 +50,7 @@ public static class Program
 				s_TextureNames[texture] = field.Name;
 			}
 		}
-		s_SymbolTexture = (Texture2D)gameType.GetField("LandSymbols000Texture").GetValue(game);
+		s_SymbolTexture = (Texture2D)gameType.GetField(s_Sheet.strTextureField).GetValue(game);
 		Graphics.onDrawTexture = SeeDraw;
 		SlotEventDispatcher.AddListener(s_Casino);
 		s_GameObject.SendMessage("Awake");
@@ -134,6 +137,7 @@ public static class Program
 		Time.time += FRAME_SECONDS;
 		s_GameObject.SendMessage("Update");
 		s_WindowCells.Clear();
+		s_AnimatedCells.Clear();
 		s_FirstTextureThisFrame = null;
 		s_GameObject.SendMessage("OnGUI");
 		// The first thing drawn is the background: the engine's reel panel, or a bonus screen.
@@ -143,29 +147,46 @@ public static class Program
 			s_strScreen = strScreen;
 			Console.WriteLine("screen: " + strScreen);
 		}
-		if ((s_bWindowWanted || s_bWindowWantedThisFrame) && s_WindowCells.Count == 15)
+		s_AnimatedCells.ExceptWith(s_WindowCells.Keys);
+		// After a spin the host waits up to a second for every cell to be still.
+		bool bWhole = s_WindowCells.Count + s_AnimatedCells.Count == s_Sheet.CellCount();
+		if ((s_bWindowWantedThisFrame && bWhole) || (s_bWindowWanted && bWhole && (s_AnimatedCells.Count == 0 || Time.time - s_fWindowWantedTime >= 1.0f)))
 		{
 			s_bWindowWanted = false;
-			float fWidth = SlotUtilityFunctions.GetSymbolWidth(SlotTypes.PHANTOM_5X3);
-			float fHeight = SlotUtilityFunctions.GetSymbolHeight(SlotTypes.PHANTOM_5X3);
-			string strHeader = "  x:    ";
-			for (int reel = 0; reel < 5; reel++)
-				strHeader += " " + (0.5f + (reel - 2) * fWidth).ToString("0.000", CultureInfo.InvariantCulture);
-			Console.WriteLine(strHeader);
-			for (int row = 1; row <= 3; row++)
-			{
-				string strRow = "  y " + (0.5f + (row - 2) * fHeight).ToString("0.000", CultureInfo.InvariantCulture) + ":";
-				for (int reel = 0; reel < 5; reel++)
-					strRow += "     " + s_WindowCells[reel + "," + row];
-				Console.WriteLine(strRow);
-			}
+			PrintWindow();
 		}
 		s_bWindowWantedThisFrame = false;
 	}
 
 	/// <summary>
-	/// A still symbol is a tile of the symbol sheet, 8 tiles a line and 2 lines; its place on the
-	/// screen gives its reel and row. Draws that cannot be seen are left out.
+	/// Each reel's x above its column; a row's y beside it, or for the hexagonal window, where the
+	/// odd reels sit half a row higher, the row number. An animating cell, such as a winning one,
+	/// is a star.
+	/// </summary>
+	static void PrintWindow()
+	{
+		bool bHex = s_Sheet.eSlotType == SlotTypes.PHANTOM_HEX;
+		string strHeader = bHex ? "  x:   " : "  x:    ";
+		for (int reel = 0; reel < 5; reel++)
+			strHeader += " " + SlotUtilityFunctions.GetSymbolMidPosition(reel, 1, s_Sheet.eSlotType).x.ToString("0.000", CultureInfo.InvariantCulture);
+		Console.WriteLine(strHeader);
+		for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(s_Sheet.eSlotType); row++)
+		{
+			string strRow = bHex ? "  row " + row + ":" : "  y " + SlotUtilityFunctions.GetSymbolMidPosition(0, row, s_Sheet.eSlotType).y.ToString("0.000", CultureInfo.InvariantCulture) + ":";
+			for (int reel = 0; reel < 5; reel++)
+			{
+				int iSymbol;
+				string strCell = reel + "," + row;
+				strRow += s_WindowCells.TryGetValue(strCell, out iSymbol) ? iSymbol.ToString().PadLeft(6) : s_AnimatedCells.Contains(strCell) ? "     *" : "     .";
+			}
+			Console.WriteLine(strRow);
+		}
+	}
+
+	/// <summary>
+	/// A still symbol is a tile of the game's symbol sheet; its place on the screen gives its reel
+	/// and row. Any other of the game's textures drawn on a cell is an animation there. Draws that
+	/// cannot be seen are left out.
 	/// </summary>
 	static void SeeDraw(Rect screenRect, Texture texture, Rect uvRect, Color color)
 	{
@@ -173,15 +194,58 @@ public static class Program
 			return;
 		if (s_FirstTextureThisFrame == null)
 			s_FirstTextureThisFrame = texture;
-		if (texture != s_SymbolTexture)
+		if (!s_TextureNames.ContainsKey(texture))
 			return;
 		float fTop = 1.0f - uvRect.y - uvRect.height;
-		int iSymbol = (int)(fTop * 2 + 0.01f) * 8 + (int)(uvRect.x * 8 + 0.01f);
+		int iTile = (int)Math.Round(fTop / s_Sheet.fTileHeight) * s_Sheet.iColumns + (int)Math.Round(uvRect.x / s_Sheet.fTileWidth);
 		float fMidX = (screenRect.x + screenRect.width / 2) / Screen.width;
 		float fMidY = (screenRect.y + screenRect.height / 2) / Screen.height;
-		int reel = (int)Math.Round((fMidX - 0.5f) / SlotUtilityFunctions.GetSymbolWidth(SlotTypes.PHANTOM_5X3) + 2);
-		int row = (int)Math.Round((fMidY - 0.5f) / SlotUtilityFunctions.GetSymbolHeight(SlotTypes.PHANTOM_5X3) + 2);
-		s_WindowCells[reel + "," + row] = iSymbol;
+		for (int reel = 0; reel < 5; reel++)
+		{
+			for (int row = s_Sheet.iFirstRows[reel]; row <= s_Sheet.iLastRows[reel]; row++)
+			{
+				PhantomPoint mid = SlotUtilityFunctions.GetSymbolMidPosition(reel, row, s_Sheet.eSlotType);
+				if (Math.Abs(mid.x - fMidX) >= 0.01f || Math.Abs(mid.y - fMidY) >= 0.01f)
+					continue;
+				if (texture == s_SymbolTexture)
+					s_WindowCells[reel + "," + row] = s_Sheet.tileSymbols(iTile);
+				else
+					s_AnimatedCells.Add(reel + "," + row);
+			}
+		}
+	}
+
+	/// <summary>
+	/// What the host knows of a game's art: the texture of its still symbols, how the tiles lie on
+	/// it and which symbol each shows, and the cells of its window.
+	/// </summary>
+	class SymbolSheet
+	{
+		public static Dictionary<string, SymbolSheet> s_Sheets = new Dictionary<string, SymbolSheet>
+		{
+			// Mayan Climber: 8 tiles a line and 2 lines, tile n is symbol n.
+			{ "MayanClimber", new SymbolSheet { strTextureField = "LandSymbols000Texture", iColumns = 8, fTileWidth = 1.0f / 8, fTileHeight = 1.0f / 2, tileSymbols = tile => tile, eSlotType = SlotTypes.PHANTOM_5X3, iFirstRows = new int[] { 1, 1, 1, 1, 1 }, iLastRows = new int[] { 3, 3, 3, 3, 3 } } },
+			// Riches of Ra: 156 by 100 pixel tiles, 6 a line, on a 1024 by 512 sheet. Symbol n is
+			// tile 2n, and the wild, 10, is tile 21.
+			{ "RichesofRa", new SymbolSheet { strTextureField = "texture_StaticSymbol", iColumns = 6, fTileWidth = 156.0f / 1024, fTileHeight = 100.0f / 512, tileSymbols = tile => (tile == 21) ? 10 : tile / 2, eSlotType = SlotTypes.PHANTOM_HEX, iFirstRows = new int[] { 2, 2, 1, 2, 2 }, iLastRows = new int[] { 4, 5, 5, 5, 4 } } }
+		};
+
+		public string strTextureField;
+		public int iColumns;
+		public float fTileWidth;
+		public float fTileHeight;
+		public Func<int, int> tileSymbols;
+		public SlotTypes eSlotType;
+		public int[] iFirstRows;
+		public int[] iLastRows;
+
+		public int CellCount()
+		{
+			int iCount = 0;
+			for (int reel = 0; reel < 5; reel++)
+				iCount += this.iLastRows[reel] - this.iFirstRows[reel] + 1;
+			return iCount;
+		}
 	}
 
 	/// <summary>
@@ -226,7 +290,10 @@ public static class Program
 			Console.WriteLine("event " + strText);
 			// The window is shown after each spin, and at the start of a bonus if it is whole then.
 			if (e.eventType == SlotEventTypes.SPIN_ENDED)
+			{
 				s_bWindowWanted = true;
+				s_fWindowWantedTime = Time.time;
+			}
 			if (e.eventType == SlotEventTypes.BONUS_STARTED)
 				s_bWindowWantedThisFrame = true;
 			if (e.eventType == SlotEventTypes.SHOW_INSERT_MONEY)
