@@ -90,6 +90,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	protected SymbolStates[,] m_eSymbolStates = new SymbolStates[5, SlotReel.MAX_ROWS];
 	protected PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
 	protected BonusInformation m_pCurrentBonus;
+	protected BonusInformation m_pTriggeredBonus;
 	protected float m_fSpinStartTime;
 	protected int m_iReelsLanded;
 	protected long m_i64PayoutTotal;
@@ -708,6 +709,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	
 	/// <summary>
 	/// Ends the running bonus, if any, and starts the next task; with none left the spin is over.
+	/// A bonus with a time to show its trigger shows it first, with its line if it asks for it.
 	/// </summary>
 	public void CheckPayoutStatus()
 	{
@@ -727,10 +729,6 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 			this.StartPayouts(false);
 			return;
 		}
-		this.m_pCurrentBonus = task;
-		this.m_eGameState = GameStates.DOING_BONUS;
-		this.m_fStateUpdateTimer = this.timeGetTime();
-		SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(task.bHideHUDItems));
 		if (task.line.symbolsOfInterest.Size() > 0)
 		{
 			int iSymbol = (task.line.winningSymbolTypes.Size() > 0) ? task.line.winningSymbolTypes[0] : this.GetBonusSymbol();
@@ -738,6 +736,26 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 			if (strTriggeredSound.Length > 0)
 				this.PlaySound(strTriggeredSound);
 		}
+		if (task.fTimeToShowTriggered > 0)
+		{
+			this.m_pTriggeredBonus = task;
+			this.m_eGameState = GameStates.SHOWING_BONUS_TRIGGERED;
+			this.m_fStateUpdateTimer = this.timeGetTime();
+			return;
+		}
+		this.StartBonus(task);
+	}
+	
+	/// <summary>
+	/// Starts a bonus task, once its trigger has been shown.
+	/// </summary>
+	protected void StartBonus(BonusInformation task)
+	{
+		this.m_pTriggeredBonus = null;
+		this.m_pCurrentBonus = task;
+		this.m_eGameState = GameStates.DOING_BONUS;
+		this.m_fStateUpdateTimer = this.timeGetTime();
+		SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(task.bHideHUDItems));
 		this.InitBonus();
 		// The bonus may have ended already inside InitBonus.
 		if (this.m_pCurrentBonus == task && (task.bAddPaylinePayoutsEvent || task.bAddScatterPayoutsEvent))
@@ -1006,6 +1024,10 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		case GameStates.SHOWING_PAYOUTS:
 			this.UpdatePayouts();
 			break;
+		case GameStates.SHOWING_BONUS_TRIGGERED:
+			if (this.timeGetTime() - this.m_fStateUpdateTimer >= this.m_pTriggeredBonus.fTimeToShowTriggered)
+				this.StartBonus(this.m_pTriggeredBonus);
+			break;
 		case GameStates.DOING_BONUS:
 			this.UpdateBonus();
 			break;
@@ -1118,10 +1140,11 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 		this.DrawDashboardText(StringConverter.ToString(this.GetDenominationCents()) + " CENTS", 0.9f, 0.08f);
 	}
 	
+	/// <summary>
+	/// The logo and banners are the game's own art.
+	/// </summary>
 	public virtual void RenderGameLogoAndInfoBanners()
 	{
-		if (this.m_eGameState == GameStates.SPINNING_REELS)
-			this.DrawDashboardText(this.m_strEncouragementText.ToUpperInvariant(), 0.5f, 0.8f);
 	}
 	
 	/// <summary>
@@ -1181,13 +1204,18 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	}
 	
 	/// <summary>
-	/// While a payout is counted, the winning line shown now.
+	/// While a payout is counted, the winning line shown now; while a bonus's trigger is shown,
+	/// its line if it asks for it.
 	/// </summary>
 	public void RenderPaylineLayer()
 	{
-		if (this.m_eGameState != GameStates.SHOWING_PAYOUTS || this.currentWinningLines.Size() == 0)
+		WinningLineInfo line;
+		if (this.m_eGameState == GameStates.SHOWING_PAYOUTS && this.currentWinningLines.Size() > 0)
+			line = this.currentWinningLines[this.m_iCurrentWinningLineIndex];
+		else if (this.m_eGameState == GameStates.SHOWING_BONUS_TRIGGERED && this.m_pTriggeredBonus.bNeedsToShowPaylineInfo)
+			line = this.m_pTriggeredBonus.line;
+		else
 			return;
-		WinningLineInfo line = this.currentWinningLines[this.m_iCurrentWinningLineIndex];
 		if (line.winningLineType == WinningLineTypes.PAYLINE)
 			this.paylineRenderer.DrawPayline(line.paylineIndex, line.winningSymbolCount, line.creditsWon, false);
 		for (int i = 0; i < line.symbolsOfInterest.Size(); i++)
@@ -1208,9 +1236,9 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	public virtual void RenderDashboardInformationText()
 	{
 		if (this.m_eGameState == GameStates.SHOWING_PAYOUTS && this.currentWinningLines.Size() > 0)
-		{
 			this.DrawDashboardText(this.currentWinningLines[this.m_iCurrentWinningLineIndex].text, 0.5f, 0.78f);
-		}
+		else if (this.m_eGameState == GameStates.SPINNING_REELS)
+			this.DrawDashboardText(this.m_strEncouragementText, 0.5f, 0.78f);
 	}
 	
 	/// <summary>

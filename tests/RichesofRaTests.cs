@@ -13,12 +13,15 @@ using Xunit;
 /// ROTATE  . . 3 . . / 3 3 0 3 9 / 3 5 2 1 9 / 3 0 6 10 9 / . 4 1 8 .
 ///         the bonus in the centre turns wild; the ring of twelve cells round it pays as it is,
 ///         then after each of twelve steps: 50, 25, 25, 50, 540, 500, 0, 0, 40, 0, 500, 500, 50.
+/// NO_WILD . . 4 . . / 6 0 3 5 9 / 4 6 0 1 9 / 9 4 2 9 6 / . 0 6 8 .
+///         the bonus symbol off the centre, but no wild to spread, and no line.
 /// </summary>
 public class RichesofRaTests
 {
 	static readonly int[] LINES = { 117, 117, 40, 53, 28 };
 	static readonly int[] SPREAD = { 44, 19, 27, 103, 61 };
 	static readonly int[] ROTATE = { 43, 12, 1, 43, 101 };
+	static readonly int[] NO_WILD = { 54, 124, 0, 89, 38 };
 	const int TOTAL_BET = 36 * 5;
 
 	[Fact]
@@ -76,6 +79,88 @@ public class RichesofRaTests
 			// The spin's own payout comes after, with the centre still wild: 50.
 			Assert.Equal(10000 - TOTAL_BET + 2280 + 50, h.game.m_i64Credits);
 			Assert.Equal(2, h.game.slotReels[2].GetReelSymbol(3));
+		}
+	}
+
+	[Fact]
+	public void TheLinesAreTheThirtySixPathsThroughTouchingCells()
+	{
+		using (SlotGameHarness<RichesofRaSlotGame> h = new SlotGameHarness<RichesofRaSlotGame>())
+		{
+			System.Collections.Generic.HashSet<string> paths = new System.Collections.Generic.HashSet<string>();
+			for (int line = 0; line < 36; line++)
+			{
+				string path = "";
+				for (int reel = 0; reel < 5; reel++)
+				{
+					int row = h.game.GetPaylineRow(reel, line);
+					Assert.InRange(row, h.game.m_iReelStartsOnRowIndex[reel], h.game.m_iReelEndsOnRowIndex[reel]);
+					// From an even reel a line goes on to rows r and r + 1, from an odd one r - 1 and r.
+					if (reel > 0)
+						Assert.InRange(row - h.game.GetPaylineRow(reel - 1, line), -((reel - 1) % 2), 1 - ((reel - 1) % 2));
+					path += row;
+				}
+				paths.Add(path);
+			}
+			Assert.Equal(36, paths.Count);
+		}
+	}
+
+	[Fact]
+	public void TheBonusSymbolOffTheCentreWithNoWildStartsNoBonus()
+	{
+		using (SlotGameHarness<RichesofRaSlotGame> h = new SlotGameHarness<RichesofRaSlotGame>())
+		{
+			h.Insert(1000);
+			h.Spin(NO_WILD);
+			h.Run(8.0f);
+			Assert.Equal(0, h.Count(SlotEventTypes.BONUS_STARTED));
+			Assert.Equal(1, h.Count(SlotEventTypes.LOSING_SPIN));
+			Assert.Equal(GameStates.PLACING_BETS, h.game.m_eGameState);
+		}
+	}
+
+	[Fact]
+	public void ABonusShowsItsTriggerForTwoSecondsBeforeItStarts()
+	{
+		using (SlotGameHarness<RichesofRaSlotGame> h = new SlotGameHarness<RichesofRaSlotGame>())
+		{
+			h.Insert(1000);
+			h.Spin(SPREAD);
+			// The last reel lands two seconds after the press.
+			h.Run(3.5f);
+			Assert.Equal(GameStates.SHOWING_BONUS_TRIGGERED, h.game.m_eGameState);
+			Assert.Equal(0, h.Count(SlotEventTypes.BONUS_STARTED));
+			h.Run(1.0f);
+			Assert.Equal(GameStates.DOING_BONUS, h.game.m_eGameState);
+			Assert.Equal(1, h.Count(SlotEventTypes.BONUS_STARTED));
+		}
+	}
+
+	[Fact]
+	public void ClicksCountEachTurnAtOnceAndTheBonusWinIsPaidOnlyOnce()
+	{
+		using (SlotGameHarness<RichesofRaSlotGame> h = new SlotGameHarness<RichesofRaSlotGame>())
+		{
+			h.Insert(10000);
+			h.Spin(ROTATE);
+			float fSeconds = 0.0f;
+			while (h.Count(SlotEventTypes.BONUS_ENDED) == 0 && fSeconds < 150.0f)
+			{
+				h.Run(0.5f);
+				h.Click(new PhantomPoint(0.5f, 0.5f));
+				fSeconds += 0.5f;
+			}
+			// Left alone, the turns and the award screen take about 100 s.
+			Assert.InRange(fSeconds, 20.0f, 60.0f);
+			Assert.Equal(2280, h.Last<SlotEventBonusEnded>().creditsPaid);
+			h.Run(8.0f);
+			Assert.Equal(10000 - TOTAL_BET + 2280 + 50, h.game.m_i64Credits);
+			// The next bonus counts from nothing.
+			h.Spin(SPREAD);
+			h.Run(10.0f);
+			Assert.Equal(0, h.Last<SlotEventBonusEnded>().creditsPaid);
+			Assert.Equal(10000 - 2 * TOTAL_BET + 2280 + 50 + 75, h.game.m_i64Credits);
 		}
 	}
 }
