@@ -44,6 +44,7 @@ public class PhantomHexSlotGame : PhantomFiveReelConvertedSlotGame
 	public int m_iNumberOfFreeSpins;
 	protected bool m_bCountingBonusPays;
 	
+	// The credits and the spin's win, under the names the game reads them by.
 	public int m_iCredits { get { return (int)this.m_i64Credits; } }
 	public int m_iWinAmount { get { return (int)this.m_i64WinAmount; } }
 	
