@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -101,6 +102,7 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	protected SlotCounterLoop m_pCounterLoop = new SlotCounterLoop();
 	protected PhantomSample[] m_pSlotSounds = new PhantomSample[(int)SoundTypes.MAX_ENUM];
 	protected PhantomSample m_pMusic;
+	protected Dictionary<string, PhantomSample> m_PlayedSounds = new Dictionary<string, PhantomSample>();
 	protected PhantomText m_pDashboardText;
 	protected PhantomTexture m_pPanelTexture;
 	
@@ -622,10 +624,18 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 			this.SetAllWinningSymbolsToAnimate();
 	}
 	
+	/// <summary>
+	/// Loads the sound the first time it is played and plays it again after that.
+	/// </summary>
 	protected void PlaySound(string strName)
 	{
-		PhantomSample sample = new PhantomSample();
-		sample.LoadSound(strName);
+		PhantomSample sample;
+		if (!this.m_PlayedSounds.TryGetValue(strName, out sample))
+		{
+			sample = new PhantomSample();
+			sample.LoadSound(strName);
+			this.m_PlayedSounds[strName] = sample;
+		}
 		sample.Play();
 	}
 	
@@ -979,10 +989,11 @@ public partial class PhantomFiveReelConvertedSlotGame : PhantomGame, SlotEventLi
 	#region Frames
 	
 	/// <summary>
-	/// Unity's frame: the game state, then the mouse.
+	/// Unity's frame: the sound fades, the game state, then the mouse.
 	/// </summary>
 	public void Update()
 	{
+		PhantomSample.UpdateFades();
 		this.UpdateGameState();
 		if (Input.GetMouseButtonUp(0))
 		{

@@ -1,13 +1,20 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// A sound loaded by name, played through its own Unity audio source. Fades run on the clock:
 /// a fade-in starts the sound silent and brings it to full volume, and a fade-out takes it to
-/// silence and then stops it. The sound art is missing, so each sample is a blank clip made at
-/// load time.
+/// silence and then stops it. The game steps every running fade once a frame (UpdateFades). The
+/// sound art is missing, so each sample is a blank clip made at load time.
 /// </summary>
 public class PhantomSample
 {
+	/// <summary>
+	/// The samples whose fade is running; a sample leaves when its fade ends or it is played or
+	/// stopped.
+	/// </summary>
+	protected static List<PhantomSample> s_FadingSamples = new List<PhantomSample>();
+	
 	protected AudioSource m_pSource;
 	
 	protected float m_fFadeStartTime;
@@ -91,8 +98,23 @@ public class PhantomSample
 		return this.m_pSource.isPlaying;
 	}
 	
+	/// <summary>
+	/// Steps every running fade to the time now.
+	/// </summary>
+	public static void UpdateFades()
+	{
+		for (int i = s_FadingSamples.Count - 1; i >= 0; i--)
+		{
+			s_FadingSamples[i].UpdateFade();
+			if (!s_FadingSamples[i].m_bFading)
+				s_FadingSamples.RemoveAt(i);
+		}
+	}
+	
 	protected void StartFade(float fStartVolume, float fEndVolume, float durationMS)
 	{
+		if (!s_FadingSamples.Contains(this))
+			s_FadingSamples.Add(this);
 		this.m_bFading = true;
 		this.m_fFadeStartTime = PhantomUtil.PhantomGetTimeMS();
 		this.m_fFadeDuration = durationMS;

@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 public class MayanClimberTests
 {
-	static readonly int[] WILD_WIN = { 31, 46, 10, 35, 11 };
+	internal static readonly int[] WILD_WIN = { 31, 46, 10, 35, 11 };
 	static readonly int[] SCATTERS = { 34, 51, 11, 60, 53 };
 	static readonly int[] TWO_SCATTERS = { 62, 51, 6, 34, 31 };
 	static readonly int[] LOSING = { 6, 14, 22, 30, 27 };

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,7 +19,7 @@ public class SlotCounterLoopTests
 	}
 
 	[Fact]
-	public void StingPlaysOnTheFirstBeatAfterStopAndTheLoopFadesOut()
+	public void StingPlaysOnTheFirstBeatAfterStop()
 	{
 		Time.time = 0f;
 		PhantomUtil.timeOffset = 0f;
@@ -35,11 +36,26 @@ public class SlotCounterLoopTests
 		Time.time = 0.625f;
 		counter.Update();
 		Assert.True(counter.Stinger.IsPlaying(0));
-		// The loop fades out over 100 ms and then stops.
-		Time.time = 0.7f;
-		Assert.True(counter.Loop.IsPlaying(0));
-		Time.time = 0.73f;
-		Assert.False(counter.Loop.IsPlaying(0));
+	}
+
+	[Fact]
+	public void AfterAPayoutTheGameFadesTheLoopOutAndStopsIt()
+	{
+		using (MayanClimberHarness h = new MayanClimberHarness())
+		{
+			h.Insert(500);
+			h.Spin(MayanClimberTests.WILD_WIN);
+			h.Run(2.5f);
+			Assert.Equal(GameStates.SHOWING_PAYOUTS, h.game.m_eGameState);
+			object loop = typeof(SlotCounterLoop).GetField("pLoop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Field("m_pCounterLoop"));
+			AudioSource source = (AudioSource)typeof(PhantomSample).GetField("m_pSource", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loop);
+			Assert.True(source.isPlaying);
+			// The payout ends within 2.5 s; the sting waits for the next 500 ms beat and the loop
+			// fades over 100 ms after it.
+			h.Run(3.2f);
+			Assert.Equal(1, h.Count(SlotEventTypes.PAYOUT));
+			Assert.False(source.isPlaying);
+		}
 	}
 
 	[Fact]
