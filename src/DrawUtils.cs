@@ -109,37 +109,69 @@ public static class DrawUtils
 	
 	/// <summary>
 	/// Draws the source part of the texture (fractions of the texture from its top left) into the
-	/// screen rect (normalised units), cut to the clip rect. A rect with no area draws nothing.
+	/// screen rect (normalised units), turned fRotation degrees, clockwise on the screen, about the
+	/// rect's middle, and cut to the clip rect as it shows after the turn; only a quarter turn
+	/// changes the cut. A rect with no area draws nothing.
 	/// </summary>
-	public static void DrawTexture(Texture2D texture, PhantomRect screenRect, PhantomRect sourceRect, PhantomColor color)
+	public static void DrawTexture(Texture2D texture, PhantomRect screenRect, PhantomRect sourceRect, PhantomColor color, float fRotation = 0.0f)
 	{
+		float fProjectedWidth = GetProjectedWidth();
+		float fBlankScreenEdge = (Screen.width - fProjectedWidth) / 2.0f;
+		PhantomPoint mid = screenRect.Center();
 		if (s_bClipping)
 		{
-			float fLeft = Mathf.Max(screenRect.x, s_rClipRect.x);
-			float fTop = Mathf.Max(screenRect.y, s_rClipRect.y);
-			float fRight = Mathf.Min(screenRect.x + screenRect.w, s_rClipRect.x + s_rClipRect.w);
-			float fBottom = Mathf.Min(screenRect.y + screenRect.h, s_rClipRect.y + s_rClipRect.h);
+			// A quarter turn shows the image with its width and height in pixels swapped.
+			bool bQuarterTurn = fRotation == 90.0f || fRotation == -90.0f;
+			PhantomRect shownRect = bQuarterTurn ? PhantomUtil.CreateRectFromCenterCoord(mid.x, mid.y, screenRect.h * Screen.height / fProjectedWidth, screenRect.w * fProjectedWidth / Screen.height) : screenRect;
+			float fLeft = Mathf.Max(shownRect.x, s_rClipRect.x);
+			float fTop = Mathf.Max(shownRect.y, s_rClipRect.y);
+			float fRight = Mathf.Min(shownRect.x + shownRect.w, s_rClipRect.x + s_rClipRect.w);
+			float fBottom = Mathf.Min(shownRect.y + shownRect.h, s_rClipRect.y + s_rClipRect.h);
 			if (fRight <= fLeft || fBottom <= fTop)
 			{
 				return;
 			}
+			// The shares of the shown image that stay, across and down.
+			float fShownAcross0 = (fLeft - shownRect.x) / shownRect.w;
+			float fShownAcross1 = (fRight - shownRect.x) / shownRect.w;
+			float fShownDown0 = (fTop - shownRect.y) / shownRect.h;
+			float fShownDown1 = (fBottom - shownRect.y) / shownRect.h;
+			// The same shares of the image before the turn: turned -90, its top shows at the left
+			// and its right at the top; turned 90, its bottom at the left and its left at the top.
+			float fAcross0 = fShownAcross0, fAcross1 = fShownAcross1, fDown0 = fShownDown0, fDown1 = fShownDown1;
+			if (bQuarterTurn && fRotation < 0.0f)
+			{
+				fAcross0 = 1.0f - fShownDown1;
+				fAcross1 = 1.0f - fShownDown0;
+				fDown0 = fShownAcross0;
+				fDown1 = fShownAcross1;
+			}
+			else if (bQuarterTurn)
+			{
+				fAcross0 = fShownDown0;
+				fAcross1 = fShownDown1;
+				fDown0 = 1.0f - fShownAcross1;
+				fDown1 = 1.0f - fShownAcross0;
+			}
 			// The source is cut by the same share of the image as the screen rect.
-			PhantomRect cutSource = new PhantomRect(sourceRect.x + (fLeft - screenRect.x) / screenRect.w * sourceRect.w,
-													sourceRect.y + (fTop - screenRect.y) / screenRect.h * sourceRect.h,
-													(fRight - fLeft) / screenRect.w * sourceRect.w,
-													(fBottom - fTop) / screenRect.h * sourceRect.h);
-			screenRect = new PhantomRect(fLeft, fTop, fRight - fLeft, fBottom - fTop);
-			sourceRect = cutSource;
+			sourceRect = new PhantomRect(sourceRect.x + fAcross0 * sourceRect.w, sourceRect.y + fDown0 * sourceRect.h, (fAcross1 - fAcross0) * sourceRect.w, (fDown1 - fDown0) * sourceRect.h);
+			screenRect = new PhantomRect(screenRect.x + fAcross0 * screenRect.w, screenRect.y + fDown0 * screenRect.h, (fAcross1 - fAcross0) * screenRect.w, (fDown1 - fDown0) * screenRect.h);
 		}
 		if (screenRect.w <= 0.0f || screenRect.h <= 0.0f || texture == null)
 		{
 			return;
 		}
-		float fProjectedWidth = GetProjectedWidth();
-		float fBlankScreenEdge = (Screen.width - fProjectedWidth) / 2.0f;
 		Rect pixelRect = new Rect(fBlankScreenEdge + screenRect.x * fProjectedWidth, screenRect.y * Screen.height, screenRect.w * fProjectedWidth, screenRect.h * Screen.height);
 		// Texture coordinates start at the bottom left, so the source is turned upside down.
 		Rect uvRect = new Rect(sourceRect.x, 1.0f - sourceRect.y - sourceRect.h, sourceRect.w, sourceRect.h);
+		// The turn is about the middle of the whole image, also when the clip rect cuts it, and
+		// GUI.matrix is put back so that the next draw is not turned.
+		Matrix4x4 matrix = GUI.matrix;
+		if (fRotation != 0.0f)
+		{
+			GUIUtility.RotateAroundPivot(fRotation, new Vector2(fBlankScreenEdge + mid.x * fProjectedWidth, mid.y * Screen.height));
+		}
 		Graphics.DrawTexture(pixelRect, texture, uvRect, 0, 0, 0, 0, PhantomUtil.GetUnityColorFromPhantomColor(color));
+		GUI.matrix = matrix;
 	}
 }

@@ -44,11 +44,12 @@ public class PhantomTexture
 	}
 	
 	/// <summary>
-	/// Draws a part of the texture, given in fractions of the whole texture, into a screen rect.
+	/// Draws a part of the texture, given in fractions of the whole texture, into a screen rect,
+	/// tinted and turned by the transform.
 	/// </summary>
 	public void Draw(PhantomRect drawRect, PhantomRect sourceRect, RenderTransform transform)
 	{
 		PhantomColor color = (transform != null) ? transform.color : new PhantomColor(1.0f, 1.0f, 1.0f, 1.0f);
-		DrawUtils.DrawTexture(this.m_pTexture, drawRect, sourceRect, color);
+		DrawUtils.DrawTexture(this.m_pTexture, drawRect, sourceRect, color, (transform != null) ? transform.rotate : 0.0f);
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -159,6 +161,51 @@ public class MayanClimberTests
 			Assert.Equal(50 * 4, h.events.Find(e => e is SlotEventPayout) is SlotEventPayout first ? first.creditsPaid : 0);
 			h.Run(15.0f);
 			Assert.Equal(4, h.game.GetMultiplierForPayout());
+		}
+	}
+
+	[Fact]
+	public void BankMetersReachTheEngineTurnedAndAHalfFullMeterShowsTheLeftHalfOfItsBar()
+	{
+		using (MayanClimberHarness h = new MayanClimberHarness())
+		{
+			for (int bank = 0; bank < 4; bank++)
+				h.SetBankMeter(bank, (bank == 0) ? 0.5f : 0.0f);
+			List<(Rect rect, Texture texture, float rotation, Vector2 pivot)> draws = new List<(Rect, Texture, float, Vector2)>();
+			Graphics.onDrawTexture = (rect, texture, source, color, rotation, pivot) => draws.Add((rect, texture, rotation, pivot));
+			try
+			{
+				h.Run(0.01f);
+			}
+			finally
+			{
+				Graphics.onDrawTexture = null;
+			}
+			// The meter frame is the first turned draw, turned about its middle; the fill of
+			// meter 0 follows, and the draw after the meters is not turned.
+			int iFrame = draws.FindIndex(d => d.texture == h.game.BaseAssetsTexture && d.rotation != 0.0f);
+			Assert.Equal(-90.0f, draws[iFrame].rotation, 3);
+			Assert.Equal(draws[iFrame].rect.x + draws[iFrame].rect.width / 2, draws[iFrame].pivot.x, 2);
+			Assert.Equal(draws[iFrame].rect.y + draws[iFrame].rect.height / 2, draws[iFrame].pivot.y, 2);
+			Assert.Equal(0.0f, draws[iFrame + 2].rotation);
+			// On the 800 by 600 screen, meter 0 is 0.13125, 0.0033 and 0.1425 by 0.025; its
+			// fill shows the left half of that.
+			var fill = draws[iFrame + 1];
+			float fCos = (float)System.Math.Cos(fill.rotation * System.Math.PI / 180.0), fSin = (float)System.Math.Sin(fill.rotation * System.Math.PI / 180.0);
+			float fLeft = float.MaxValue, fTop = float.MaxValue, fRight = float.MinValue, fBottom = float.MinValue;
+			foreach (Vector2 corner in new[] { new Vector2(fill.rect.x, fill.rect.y), new Vector2(fill.rect.x + fill.rect.width, fill.rect.y + fill.rect.height) })
+			{
+				float x = fill.pivot.x + fCos * (corner.x - fill.pivot.x) - fSin * (corner.y - fill.pivot.y);
+				float y = fill.pivot.y + fSin * (corner.x - fill.pivot.x) + fCos * (corner.y - fill.pivot.y);
+				fLeft = System.Math.Min(fLeft, x);
+				fRight = System.Math.Max(fRight, x);
+				fTop = System.Math.Min(fTop, y);
+				fBottom = System.Math.Max(fBottom, y);
+			}
+			Assert.Equal(0.13125f * 800, fLeft, 1);
+			Assert.Equal(0.1425f * 800 / 2, fRight - fLeft, 1);
+			Assert.Equal(0.0033333334f * 600, fTop, 1);
+			Assert.Equal(0.025f * 600, fBottom - fTop, 1);
 		}
 	}
 

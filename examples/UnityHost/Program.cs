@@ -188,7 +188,7 @@ public static class Program
 	/// and row. Any other of the game's textures drawn on a cell is an animation there. Draws that
 	/// cannot be seen are left out.
 	/// </summary>
-	static void SeeDraw(Rect screenRect, Texture texture, Rect uvRect, Color color)
+	static void SeeDraw(Rect screenRect, Texture texture, Rect uvRect, Color color, float fRotation, Vector2 pivot)
 	{
 		if (color.a <= 0.0f)
 			return;
