@@ -7,7 +7,7 @@ using UnityEngine;
 public static class DrawUtils
 {
 	/// <summary>
-	/// The logical screen the game is laid out on; the host sets it before the first frame.
+	/// The logical screen the game is laid out on: 4 by 3 unless something sets another.
 	/// </summary>
 	public static AspectRatios eAspectRatio = AspectRatios.AR_4X3;
 	

@@ -17,9 +17,9 @@ public class PaylineRenderer
 	
 	/// <summary>
 	/// Marks the winning cells of the line, from reel 0, and the rest of the line more faintly.
-	/// The last argument is not used by this renderer.
+	/// bReserved is false in every call and nothing reads it.
 	/// </summary>
-	public void DrawPayline(int paylineIndex, int winningSymbolCount, int creditsWon, bool unknown)
+	public void DrawPayline(int paylineIndex, int winningSymbolCount, int creditsWon, bool bReserved)
 	{
 		for (int reel = 0; reel < this.m_pGame.m_iNumberOfReels; reel++)
 		{

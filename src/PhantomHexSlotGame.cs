@@ -194,7 +194,7 @@ public class PhantomHexSlotGame : PhantomFiveReelConvertedSlotGame
 	}
 	
 	public int GetTotalNumberOfSymbolsOnReels(int symbol) { return this.GetNumberOfSymbolsOnReels(symbol); }
-	public int GetNumberOfSymbolsOnReel(int reel, int symbol, bool unknown) { return this.GetNumberOfSymbolsOnThisReel(reel, symbol); }
+	public int GetNumberOfSymbolsOnReel(int reel, int symbol, bool bReserved) { return this.GetNumberOfSymbolsOnThisReel(reel, symbol); }
 	public int GetSymbolRowOnReel(int reel, int symbol) { return this.GetSymbolsRowOnThisReel(reel, symbol); }
 	
 	/// <summary>

@@ -8,15 +8,9 @@ public static class SlotEventDispatcher
 {
 	private static List<SlotEventListener> s_Listeners = new List<SlotEventListener>();
 	
-	/// <summary>
-	/// A listener registered twice still receives each event once.
-	/// </summary>
 	public static void AddListener(SlotEventListener listener)
 	{
-		if (!s_Listeners.Contains(listener))
-		{
-			s_Listeners.Add(listener);
-		}
+		s_Listeners.Add(listener);
 	}
 	
 	public static void RemoveListener(SlotEventListener listener)

@@ -6,11 +6,6 @@ using System.Globalization;
 /// </summary>
 public static class StringConverter
 {
-	public static string ToString(int value)
-	{
-		return value.ToString(CultureInfo.InvariantCulture);
-	}
-	
 	public static string ToString(long value)
 	{
 		return value.ToString(CultureInfo.InvariantCulture);

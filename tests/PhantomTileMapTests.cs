@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -13,9 +14,10 @@ public class PhantomTileMapTests
 	}
 
 	[Fact]
-	public void FrameOnSecondPageFindsItsTextureAndRect()
+	public void FrameOnSecondPageFindsItsTextureAndRectAndDrawsThem()
 	{
-		PhantomTexture secondPage = new PhantomTexture(new Texture2D(512, 256));
+		Texture2D secondTexture = new Texture2D(512, 256);
+		PhantomTexture secondPage = new PhantomTexture(secondTexture);
 		PhantomTileMap map = MakeTwoPageMap(secondPage);
 
 		// Frame 13 is frame 5 of the second page: column 1, row 1, starting at 1 * 34 + 1 = 35.
@@ -25,14 +27,26 @@ public class PhantomTileMapTests
 		Assert.Equal(35f / 256f, rect.y, 5);
 		Assert.Equal(32f / 512f, rect.w, 5);
 		Assert.Equal(32f / 256f, rect.h, 5);
-	}
 
-	[Fact]
-	public void DrawMidWithoutTransformDoesNotThrow()
-	{
-		PhantomTileMap map = MakeTwoPageMap(new PhantomTexture(new Texture2D(512, 256)));
-
-		Assert.Null(Record.Exception(() => map.DrawMid(13, 0.5f, 0.5f)));
+		// Drawn at 0.1 by 0.1 of the 800 by 600 screen round its middle; the engine's source
+		// rect counts from the bottom of the texture.
+		List<(Rect screen, Texture texture, Rect source)> draws = new List<(Rect, Texture, Rect)>();
+		Graphics.onDrawTexture = (screen, texture, source, color, rotation, pivot) => draws.Add((screen, texture, source));
+		try
+		{
+			map.DrawMid(13, 0.5f, 0.5f);
+		}
+		finally
+		{
+			Graphics.onDrawTexture = null;
+		}
+		var draw = Assert.Single(draws);
+		Assert.Same(secondTexture, draw.texture);
+		Assert.Equal(new Rect(360f, 270f, 80f, 60f), draw.screen);
+		Assert.Equal(35f / 512f, draw.source.x, 5);
+		Assert.Equal(1f - 67f / 256f, draw.source.y, 5);
+		Assert.Equal(32f / 512f, draw.source.width, 5);
+		Assert.Equal(32f / 256f, draw.source.height, 5);
 	}
 
 	[Fact]

@@ -95,9 +95,13 @@ public class RichesofRaTests
 				{
 					int row = h.game.GetPaylineRow(reel, line);
 					Assert.InRange(row, h.game.m_iReelStartsOnRowIndex[reel], h.game.m_iReelEndsOnRowIndex[reel]);
-					// From an even reel a line goes on to rows r and r + 1, from an odd one r - 1 and r.
+					// On the screen, a cell of the next reel touches this one when its middle is
+					// half a cell higher or lower.
 					if (reel > 0)
-						Assert.InRange(row - h.game.GetPaylineRow(reel - 1, line), -((reel - 1) % 2), 1 - ((reel - 1) % 2));
+					{
+						float fStep = SlotUtilityFunctions.GetSymbolMidPosition(reel, row, SlotTypes.PHANTOM_HEX).y - SlotUtilityFunctions.GetSymbolMidPosition(reel - 1, h.game.GetPaylineRow(reel - 1, line), SlotTypes.PHANTOM_HEX).y;
+						Assert.Equal(SlotUtilityFunctions.GetSymbolHeight(SlotTypes.PHANTOM_HEX) / 2, System.Math.Abs(fStep), 4);
+					}
 					path += row;
 				}
 				paths.Add(path);

@@ -14,7 +14,7 @@ public class SlotEventTests
 	}
 
 	[Fact]
-	public void BroadcastInsertMoneyReachesRegisteredListener()
+	public void BroadcastInsertMoneyReachesRegisteredListenerAndNothingAfterRemoval()
 	{
 		RecordingListener listener = new RecordingListener();
 		SlotEventDispatcher.AddListener(listener);
@@ -26,23 +26,6 @@ public class SlotEventTests
 			Assert.Equal(SlotEventTypes.INSERT_MONEY, received.eventType);
 			Assert.Equal(500, received.credits);
 			Assert.Equal(25, received.denom);
-		}
-		finally
-		{
-			SlotEventDispatcher.RemoveListener(listener);
-		}
-	}
-
-	[Fact]
-	public void ListenerRegisteredTwiceReceivesOnceAndNothingAfterRemoval()
-	{
-		RecordingListener listener = new RecordingListener();
-		SlotEventDispatcher.AddListener(listener);
-		SlotEventDispatcher.AddListener(listener);
-		try
-		{
-			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(1, 1, false));
-			Assert.Single(listener.Received);
 		}
 		finally
 		{

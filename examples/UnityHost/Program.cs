@@ -6,10 +6,10 @@ using UnityEngine;
 
 /// <summary>
 /// Does the Unity host's part for one game and no more: makes the game's component, gives its
-/// textures blank placeholders, sends Awake, Start, Update and OnGUI every frame with the clock
-/// moving, and plays the casino's part of the SlotEvents. The player types commands; the host
-/// moves the mouse and clicks for them, and prints what the screen would show: the events, the
-/// credits, bet and win, and the symbols in the reel window after each spin.
+/// textures blank placeholders, sends Awake and Start once, then Update and OnGUI every frame
+/// with the clock moving, and plays the casino's part of the SlotEvents. The player types
+/// commands; the host moves the mouse and clicks for them, and prints what the screen would show:
+/// the events, the credits, bet and win, and the symbols in the reel window after each spin.
 /// </summary>
 public static class Program
 {

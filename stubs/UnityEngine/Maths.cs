@@ -16,7 +16,6 @@ namespace UnityEngine
 		public float this[int index]
 		{
 			get { return index == 0 ? this.x : this.y; }
-			set { if (index == 0) this.x = value; else this.y = value; }
 		}
 	}
 
@@ -34,27 +33,14 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// Nothing is rendered, so a rotation is kept as nothing.
+	/// </summary>
 	public struct Quaternion
 	{
-		public float x;
-		public float y;
-		public float z;
-		public float w;
-
-		/// <summary>
-		/// Angles in degrees, applied about z, then x, then y, as the engine does.
-		/// </summary>
 		public static Quaternion Euler(float x, float y, float z)
 		{
-			double cx = System.Math.Cos(x * System.Math.PI / 360.0), sx = System.Math.Sin(x * System.Math.PI / 360.0);
-			double cy = System.Math.Cos(y * System.Math.PI / 360.0), sy = System.Math.Sin(y * System.Math.PI / 360.0);
-			double cz = System.Math.Cos(z * System.Math.PI / 360.0), sz = System.Math.Sin(z * System.Math.PI / 360.0);
-			Quaternion q;
-			q.x = (float)(sx * cy * cz + cx * sy * sz);
-			q.y = (float)(cx * sy * cz - sx * cy * sz);
-			q.z = (float)(cx * cy * sz - sx * sy * cz);
-			q.w = (float)(cx * cy * cz + sx * sy * sz);
-			return q;
+			return new Quaternion();
 		}
 	}
 

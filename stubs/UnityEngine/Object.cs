@@ -27,8 +27,8 @@ namespace UnityEngine
 				}
 				return;
 			}
-			// A destroyed component stays on its game object for the rest of the frame, as in the
-			// engine, so OnDestroy can still reach the object's other components.
+			// A destroyed component is never taken off its game object, so OnDestroy can still reach
+			// the object's other components.
 			Component destroyed = obj as Component;
 			if (destroyed != null)
 			{
