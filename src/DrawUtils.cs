@@ -164,13 +164,15 @@ public static class DrawUtils
 		Rect pixelRect = new Rect(fBlankScreenEdge + screenRect.x * fProjectedWidth, screenRect.y * Screen.height, screenRect.w * fProjectedWidth, screenRect.h * Screen.height);
 		// Texture coordinates start at the bottom left, so the source is turned upside down.
 		Rect uvRect = new Rect(sourceRect.x, 1.0f - sourceRect.y - sourceRect.h, sourceRect.w, sourceRect.h);
+		if (fRotation == 0.0f)
+		{
+			Graphics.DrawTexture(pixelRect, texture, uvRect, 0, 0, 0, 0, PhantomUtil.GetUnityColorFromPhantomColor(color));
+			return;
+		}
 		// The turn is about the middle of the whole image, also when the clip rect cuts it, and
 		// GUI.matrix is put back so that the next draw is not turned.
 		Matrix4x4 matrix = GUI.matrix;
-		if (fRotation != 0.0f)
-		{
-			GUIUtility.RotateAroundPivot(fRotation, new Vector2(fBlankScreenEdge + mid.x * fProjectedWidth, mid.y * Screen.height));
-		}
+		GUIUtility.RotateAroundPivot(fRotation, new Vector2(fBlankScreenEdge + mid.x * fProjectedWidth, mid.y * Screen.height));
 		Graphics.DrawTexture(pixelRect, texture, uvRect, 0, 0, 0, 0, PhantomUtil.GetUnityColorFromPhantomColor(color));
 		GUI.matrix = matrix;
 	}
