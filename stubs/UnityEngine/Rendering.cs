@@ -73,7 +73,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
 		{
-			float c = (float)System.Math.Cos(angle * System.Math.PI / 180.0), s = (float)System.Math.Sin(angle * System.Math.PI / 180.0);
+			float c = Mathf.Cos(angle * (float)System.Math.PI / 180f), s = Mathf.Sin(angle * (float)System.Math.PI / 180f);
 			Matrix4x4 m = GUI.matrix;
 			Matrix4x4 turned;
 			turned.m00 = c * m.m00 - s * m.m10;
@@ -107,7 +107,7 @@ namespace UnityEngine
 				// The pivot is the point that the matrix leaves where it is.
 				float fDet = (1f - m.m00) * (1f - m.m11) - m.m01 * m.m10;
 				Vector2 pivot = (fDet == 0f) ? new Vector2(0f, 0f) : new Vector2(((1f - m.m11) * m.m03 + m.m01 * m.m13) / fDet, (m.m10 * m.m03 + (1f - m.m00) * m.m13) / fDet);
-				onDrawTexture(screenRect, texture, sourceRect, color, (float)(System.Math.Atan2(m.m10, m.m00) * 180.0 / System.Math.PI), pivot);
+				onDrawTexture(screenRect, texture, sourceRect, color, Mathf.Atan2(m.m10, m.m00) * 180f / (float)System.Math.PI, pivot);
 			}
 		}
 	}
