@@ -89,14 +89,14 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
             }
             case MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_GOING_IN_PYRAMID:{
                 ++iAnimatingThings;
-                if (!m_pSpriteIntoTheTemple.ActionsComplete()){
+                if (m_pSpriteIntoTheTemple.ActionsComplete()){
                     m_Climber.eState = MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_IDLE;
                 }
                 break;
             }
             case MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_FALLING_OFF:{
                 ++iAnimatingThings;
-                if (!m_pSpriteFallDownSteps.ActionsComplete()){
+                if (m_pSpriteFallDownSteps.ActionsComplete()){
                     m_Climber.eState = MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_IDLE;
                 }
                 break;

@@ -269,6 +269,29 @@ public class MayanClimberTests
 	}
 
 	[Fact]
+	public void TheClimberWalksIntoTheTempleAndFallsOffForAsLongAsTheirAnimationsRun()
+	{
+		using (MayanClimberHarness h = new MayanClimberHarness())
+		{
+			System.Func<MayanClimberSlotGame.MAYAN_PP_CLIMBER_STATES> state = () => ((MayanClimberSlotGame.S_MPPClimberGuy)h.Field("m_Climber")).eState;
+			h.game.InitClimberGuy();
+			h.game.SetClimberToGoIn();
+			Time.time += 0.25f;
+			h.game.UpdateClimberGuy();
+			Assert.Equal(MayanClimberSlotGame.MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_GOING_IN_PYRAMID, state());
+			Time.time += 1.0f;
+			h.game.UpdateClimberGuy();
+			Assert.Equal(0, h.game.UpdateClimberGuy());
+
+			// A frame that comes only after the 2 s fall has ended still ends it.
+			h.game.SetClimberToFallOff();
+			Time.time += 2.5f;
+			h.game.UpdateClimberGuy();
+			Assert.Equal(MayanClimberSlotGame.MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_IDLE, state());
+		}
+	}
+
+	[Fact]
 	public void ProgressivesTickBetweenSpinsAndDreamWorldOddsSwitchTheStrips()
 	{
 		using (MayanClimberHarness h = new MayanClimberHarness())
