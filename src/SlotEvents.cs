@@ -39,11 +39,9 @@ public class SlotEventSlotSpecialEvent : SlotEvent
 
 	public int eventData;
 
-	/// <summary>
-	/// This constructor leaves eventType at NONE from the base constructor.
-	/// </summary>
 	public SlotEventSlotSpecialEvent(int specialEventID, int eventData)
 	{
+		this.eventType = SlotEventTypes.SLOT_SPECIAL_EVENT;
 		this.specialEventID = specialEventID;
 		this.eventData = eventData;
 	}
@@ -276,13 +274,9 @@ public class SlotEventChangeCoinsBet : SlotEvent
 {
 	public int coinsBet;
 
-	/// <summary>
-	/// Sets eventType to BONUS_ENDED, not a coins-bet type, so receivers dispatching on type see it
-	/// as a bonus end.
-	/// </summary>
 	public SlotEventChangeCoinsBet(int coinsBet)
 	{
-		this.eventType = SlotEventTypes.BONUS_ENDED;
+		this.eventType = SlotEventTypes.CHANGE_COINS_BET;
 		this.coinsBet = coinsBet;
 	}
 }

@@ -49,6 +49,7 @@ public class MayanClimberTests
 			Assert.Equal(14, h.Last<SlotEventChangePaylinesBet>().paylinesBet);
 			h.Press(SlotActions.MAX_BET);
 			h.Press(SlotActions.BET_ONE_CREDIT);
+			Assert.Equal(SlotEventTypes.CHANGE_COINS_BET, h.Last<SlotEventChangeCoinsBet>().eventType);
 			Assert.Equal(15, h.game.m_iPaylinesBetCount);
 			Assert.Equal(10, h.game.m_iBetPerLine);
 			h.Spin(LOSING);

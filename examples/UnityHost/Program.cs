@@ -262,7 +262,7 @@ public static class Program
 			this.fLastEventTime = Time.time;
 			string strText = e.eventType.ToString();
 			if (e is SlotEventChangeCoinsBet)
-				strText = "CHANGE_COINS_BET bet per line " + ((SlotEventChangeCoinsBet)e).coinsBet;
+				strText += " bet per line " + ((SlotEventChangeCoinsBet)e).coinsBet;
 			else if (e is SlotEventReadyForNewSpin)
 				strText += " credits " + ((SlotEventReadyForNewSpin)e).creditsIn;
 			else if (e is SlotEventSpinStarted)
