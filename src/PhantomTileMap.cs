@@ -119,8 +119,6 @@ public class PhantomTileMap
 	
 	public PhantomRect GetFrameExtractionRect(int tileIdx)
 	{
-		PhantomTileMapTexture firstTextureData = this.textures [0];
-		
 		int textureIndex = this.GetTextureIndexFromFrame (tileIdx);
 		
 		PhantomTileMapTexture texData = this.textures [textureIndex];
@@ -132,12 +130,11 @@ public class PhantomTileMap
 		// tile of 32 on a 256 wide texture gives a width of 0.125.
 		PhantomRect rect = new PhantomRect (0.0f, 0.0f, tileWidth / texW, tileHeight / texH);
 		
-		// Wraps the index by the frame count of the first texture only, so this keeps a frame on a
-		// later texture at the right place only when every texture holds the same number of frames
-		// as the first.
-		while (tileIdx >= firstTextureData.numLines * firstTextureData.tilesPerLine)
+		// The frame counts of the textures before the one that holds the frame are taken off, as
+		// the draw methods do, to give the index local to that texture.
+		for (int i = 0; i < textureIndex; i++)
 		{
-			tileIdx -= firstTextureData.numLines * firstTextureData.tilesPerLine;
+			tileIdx -= this.textures[i].GetNumFrames();
 		}
 		
 		// Each tile cell is the tile plus a border on both sides, and the tile starts one border

@@ -28,6 +28,13 @@ public class PhantomTileMapTests
 		Assert.Equal(32f / 512f, rect.w, 5);
 		Assert.Equal(32f / 256f, rect.h, 5);
 
+		// A later page may hold more frames than the first: on an 8 by 4 second page, frame 21 is
+		// its frame 13, column 5 and row 1.
+		PhantomTileMap largerPages = new PhantomTileMap(new Texture2D(256, 128), 0.1f, 0.1f, 32f, 32f, 4, 2, 1, 256f, 128f);
+		largerPages.AddTexture(secondPage, 8, 4, 512f, 256f);
+		Assert.Equal(5f * 34f + 1f, largerPages.GetFrameExtractionRect(21).x * 512f, 3);
+		Assert.Equal(35f, largerPages.GetFrameExtractionRect(21).y * 256f, 3);
+
 		// Drawn at 0.1 by 0.1 of the 800 by 600 screen round its middle; the engine's source
 		// rect counts from the bottom of the texture.
 		List<(Rect screen, Texture texture, Rect source)> draws = new List<(Rect, Texture, Rect)>();
