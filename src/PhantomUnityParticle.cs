@@ -273,9 +273,8 @@ public class PhantomUnityParticle : MonoBehaviour
             if (this.timeSinceLastFrameUpdate + this.tileMapUpdateInterval < PhantomUtil.PhantomGetTimeMS())
             {
                 this.tilemapCurrentFrame++;
-                // The frame reaches tilemapFrameCount itself before it wraps, so the cycle shows
-                // tilemapFrameCount + 1 frames.
-                if (this.tilemapCurrentFrame > this.tilemapFrameCount)
+                // Frames run from 0 to tilemapFrameCount - 1, then wrap to 0.
+                if (this.tilemapCurrentFrame >= this.tilemapFrameCount)
                 {
                     this.tilemapCurrentFrame = 0;
                 }

@@ -52,4 +52,32 @@ public class PhantomUnityParticleTests
 		Object.Destroy(p);
 		Assert.Same(go, Assert.Single(emitter.Finished));
 	}
+
+	[Fact]
+	public void TilemapParticleWrapsToItsFirstFrameAfterItsLast()
+	{
+		Time.time = 0f;
+		PhantomUtil.timeOffset = 0f;
+		DrawUtils.eAspectRatio = AspectRatios.AR_4X3;
+		GameObject go = new GameObject();
+		MeshFilter filter = go.AddComponent<MeshFilter>();
+		PhantomUnityParticle p = go.AddComponent<PhantomUnityParticle>();
+		p.Start();
+		p.createTime = 0f;
+		p.lifetime = 10000f;
+		// Two frames at the start of a line of four, each a quarter of the texture wide, changing
+		// every 100 ms.
+		p.bUsesTilemap = true;
+		p.tilemapFrameSize = new PhantomRect(0f, 0f, 0.25f, 1f);
+		p.tilemapFramesPerLine = 4;
+		p.tilemapFrameCount = 2;
+		p.tileMapUpdateInterval = 100f;
+
+		for (int i = 1; i <= 3; i++)
+		{
+			Time.time = i * 0.2f;
+			p.Update(0);
+			Assert.Equal(i % 2 * 0.25f, filter.mesh.uv[0].x, 3);
+		}
+	}
 }
