@@ -66,7 +66,7 @@ public class PhantomWordWrapText
 	public void setRect(PhantomRect textRect)
 	{
 		m_TextArea_Rect = textRect;
-		
+		bNeedToReRenderText = true;
 	}
 	public void Update()
 	{

@@ -66,6 +66,11 @@ public class TextTests
 		wrap.SetText("aaa bbb ccc ddd eee");
 
 		Assert.Equal(3, CountLines(wrap));
+
+		// A rect 190 pixels wide holds the same text on two lines.
+		wrap.setRect(new PhantomRect(0.1f, 0.1f, 0.2375f, 0.5f));
+		wrap.SetText("aaa bbb ccc ddd eee");
+		Assert.Equal(2, CountLines(wrap));
 	}
 
 	[Fact]
