@@ -1580,7 +1580,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				this.leftStatusText.SetYScale (0.9f);
 				this.rightStatusText.SetYScale (0.9f);
 				PhantomSprite phantomSprite = this.rightStatusText;
-				PhantomPoint midPosition = this.rightStatusText.GetMidPosition ();
+				PhantomPoint midPosition = this.dashboardInfoTextRect [2].Center ();
 				float x = midPosition.x + 0.01171875f;
 				PhantomPoint midPosition2 = this.rightStatusText.GetMidPosition ();
 				phantomSprite.SetMidPosition (x, midPosition2.y);

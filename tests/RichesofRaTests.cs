@@ -31,7 +31,10 @@ public class RichesofRaTests
 		{
 			h.Insert(1000);
 			h.Spin(LINES);
+			float fRightTextX = h.game.rightStatusText.GetMidPosition().x;
 			h.Run(8.0f);
+			// The dashboard's right text is drawn every frame at the same place.
+			Assert.Equal(fRightTextX, h.game.rightStatusText.GetMidPosition().x);
 			Assert.Equal(new[] { 3, 4, 4 }, h.events.FindAll(e => e is SlotEventLinePay).ConvertAll(e => ((SlotEventLinePay)e).symbolCount));
 			Assert.Equal(325, h.Last<SlotEventPayout>().creditsPaid);
 			Assert.Equal(1000 - TOTAL_BET + 325, h.game.m_i64Credits);
