@@ -65,11 +65,14 @@ public class SlotCounterLoopTests
 		PhantomUtil.timeOffset = 0f;
 		ObservedCounterLoop counter = new ObservedCounterLoop();
 		counter.Start("loop", "sting", 125f);
-		counter.Start(string.Empty, "sting", 125f);
-
+		// Restarted while it waits for the beat to play the sting.
 		Time.time = 0.6f;
 		counter.Stop();
+		counter.Start(string.Empty, "sting", 125f);
+
 		Time.time = 1f;
+		counter.Update();
+		counter.Stop();
 		counter.Update();
 		Assert.Null(counter.Loop);
 		Assert.Null(counter.Stinger);
