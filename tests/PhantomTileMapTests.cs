@@ -32,8 +32,9 @@ public class PhantomTileMapTests
 		// its frame 13, column 5 and row 1.
 		PhantomTileMap largerPages = new PhantomTileMap(new Texture2D(256, 128), 0.1f, 0.1f, 32f, 32f, 4, 2, 1, 256f, 128f);
 		largerPages.AddTexture(secondPage, 8, 4, 512f, 256f);
-		Assert.Equal(5f * 34f + 1f, largerPages.GetFrameExtractionRect(21).x * 512f, 3);
-		Assert.Equal(35f, largerPages.GetFrameExtractionRect(21).y * 256f, 3);
+		PhantomRect deepRect = largerPages.GetFrameExtractionRect(21);
+		Assert.Equal(5f * 34f + 1f, deepRect.x * 512f, 3);
+		Assert.Equal(35f, deepRect.y * 256f, 3);
 
 		// Drawn at 0.1 by 0.1 of the 800 by 600 screen round its middle; the engine's source
 		// rect counts from the bottom of the texture.
