@@ -15,14 +15,12 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         // Each width table is indexed by digit: entry n is the advance width for character 'n'. A
         // table must have at least ten entries, because '0' to '9' are read by fixed index.
         int[] progMeterWidths = new int[]
-        {	MAYAN_PP_MAX_SYMBOL_ENUM, 7, 11, MAYAN_PP_MAX_SYMBOL_ENUM, 12, 12, MAYAN_PP_MAX_SYMBOL_ENUM, 11, 9, MAYAN_PP_MAX_SYMBOL_ENUM	};
+        {	10, 7, 11, 10, 12, 12, 10, 11, 9, 10	};
         int[] meterWidths = new int[]
-        {	14, MAYAN_PP_MAX_SYMBOL_ENUM, 16, 15, 17, 16, 13, 16, 13, 14	};
+        {	14, 10, 16, 15, 17, 16, 13, 16, 13, 14	};
         int[] awardScreenWidths = new int[]
         {	39, 26, 44, 40, 47, 45, 38, 44, 36, 39	};
-        // This table has eleven entries. The extra entry is read for ':' through the index
-        // MAYAN_PP_MAX_SYMBOL_ENUM, so that constant must stay below 11 or the lookup throws
-        // IndexOutOfRangeException.
+        // This table has eleven entries. The extra entry, index 10, is the width of ':'.
         int[] numberWidths = new int[]
         {	50, 33, 41, 36, 44, 37, 42, 39, 42, 41, 47	};
         // This is kept as a separate copy of numberWidths so the multiplier font can be retuned
@@ -31,7 +29,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         {	50, 33, 41, 36, 44, 37, 42, 39, 42, 41, 47	};
         // The cell size passed here (12x18) has to match the glyph grid in the texture, or the
         // characters are sliced at the wrong places.
-        m_pFont12X18ProgMeterFont = new PhantomFont(_12X18ProgMeterFontTexture, 12, 18, MAYAN_PP_MAX_SYMBOL_ENUM, 128, 32);
+        m_pFont12X18ProgMeterFont = new PhantomFont(_12X18ProgMeterFontTexture, 12, 18, 10, 128, 32);
         m_pFont12X18ProgMeterFont.AddCharacter('0', progMeterWidths[0]);
         m_pFont12X18ProgMeterFont.AddCharacter('1', progMeterWidths[1]);
         m_pFont12X18ProgMeterFont.AddCharacter('2', progMeterWidths[2]);
@@ -42,7 +40,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_pFont12X18ProgMeterFont.AddCharacter('7', progMeterWidths[7]);
         m_pFont12X18ProgMeterFont.AddCharacter('8', progMeterWidths[8]);
         m_pFont12X18ProgMeterFont.AddCharacter('9', progMeterWidths[9]);
-        m_pFont18X26MeterFont = new PhantomFont(_18X26MeterFontTexture, 18, 26, MAYAN_PP_MAX_SYMBOL_ENUM, 256, 32);
+        m_pFont18X26MeterFont = new PhantomFont(_18X26MeterFontTexture, 18, 26, 10, 256, 32);
         m_pFont18X26MeterFont.AddCharacter('0', meterWidths[0]);
         m_pFont18X26MeterFont.AddCharacter('1', meterWidths[1]);
         m_pFont18X26MeterFont.AddCharacter('2', meterWidths[2]);
@@ -53,7 +51,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_pFont18X26MeterFont.AddCharacter('7', meterWidths[7]);
         m_pFont18X26MeterFont.AddCharacter('8', meterWidths[8]);
         m_pFont18X26MeterFont.AddCharacter('9', meterWidths[9]);
-        m_pFont48X70AwardScreenFont = new PhantomFont(_48X70AwardScreenFontTexture, 48, 70, MAYAN_PP_MAX_SYMBOL_ENUM, 512, 128);
+        m_pFont48X70AwardScreenFont = new PhantomFont(_48X70AwardScreenFontTexture, 48, 70, 10, 512, 128);
         m_pFont48X70AwardScreenFont.AddCharacter('0', awardScreenWidths[0]);
         m_pFont48X70AwardScreenFont.AddCharacter('1', awardScreenWidths[1]);
         m_pFont48X70AwardScreenFont.AddCharacter('2', awardScreenWidths[2]);
@@ -77,9 +75,8 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_pFont50X68NumberFont.AddCharacter('7', numberWidths[7]);
         m_pFont50X68NumberFont.AddCharacter('8', numberWidths[8]);
         m_pFont50X68NumberFont.AddCharacter('9', numberWidths[9]);
-        // The ':' width comes from the same table slot that the index constant names; see the note
-        // on numberWidths.
-        m_pFont50X68NumberFont.AddCharacter(':', numberWidths[MAYAN_PP_MAX_SYMBOL_ENUM]);
+        // The ':' width is the extra entry at index 10; see the note on numberWidths.
+        m_pFont50X68NumberFont.AddCharacter(':', numberWidths[10]);
         // This rectangle is in normalised screen units: 0.25 x 0.041666668 is a quarter of the
         // width and 1/24 of the height. Both bonus meters are created from this same rect, so they
         // are placed elsewhere before drawing.
@@ -119,7 +116,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_pFontMultiplier.AddCharacter('7', multiplierWidths[7]);
         m_pFontMultiplier.AddCharacter('8', multiplierWidths[8]);
         m_pFontMultiplier.AddCharacter('9', multiplierWidths[9]);
-        m_pFontMultiplier.AddCharacter(':', multiplierWidths[MAYAN_PP_MAX_SYMBOL_ENUM]);
+        m_pFontMultiplier.AddCharacter(':', multiplierWidths[10]);
         // The scatter animation is tiled across three 1024x1024 sheets in 4x4 grids of 254x254
         // frames (4 * 254 = 1016 fits inside 1024). The first sheet is loaded with LoadTileMap,
         // and the next two are appended in order, so sheet order is frame order.
@@ -241,9 +238,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_strSelectionItems[7, 0] = new PhantomTexture(BonusAssets1Texture, 0.13671875f, 0.18229167f, new PhantomRect(0.23828125f, 0.27636719f, 0.13671875f, 0.13671875f));
         m_strSelectionItems[7, 1] = new PhantomTexture(BonusAssets1Texture, 0.13671875f, 0.18229167f, new PhantomRect(0.37695313f, 0.24023438f, 0.13671875f, 0.13671875f));
         m_strSelectionItems[7, 2] = new PhantomTexture(BonusAssets1Texture, 0.13671875f, 0.18229167f, new PhantomRect(0.099609375f, 0.27636719f, 0.13671875f, 0.13671875f));
-        // There are 19 step multiplier images, indexed 0 to 18. The slot between 9 and 11 is
-        // addressed through MAYAN_PP_MAX_SYMBOL_ENUM. If that constant were not the index between
-        // them, one slot would be left null and another overwritten.
+        // There are 19 step multiplier images, indexed 0 to 18.
         m_strStepMultipliers[0] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.77050781f, 0.88671875f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[1] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.571289062f, 0.8886719f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[2] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.471679688f, 0.8886719f, 0.09765625f, 0.09765625f));
@@ -254,7 +249,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         m_strStepMultipliers[7] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.471679688f, 0.6894531f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[8] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.889648438f, 0.5f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[9] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.889648438f, 0.400390625f, 0.09765625f, 0.09765625f));
-        m_strStepMultipliers[MAYAN_PP_MAX_SYMBOL_ENUM] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.8642578f, 0.30078125f, 0.09765625f, 0.09765625f));
+        m_strStepMultipliers[10] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.8642578f, 0.30078125f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[11] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.8642578f, 0.201171875f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[12] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.8642578f, 0.1015625f, 0.09765625f, 0.09765625f));
         m_strStepMultipliers[13] = new PhantomTexture(BonusAssets2Texture, 0.09765625f, 0.13020833333333331f, new PhantomRect(0.8642578f, 0.001953125f, 0.09765625f, 0.09765625f));
