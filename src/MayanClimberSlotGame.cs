@@ -412,16 +412,16 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		// Each symbol gets five pay values in increasing order of matches. Only parrot and wild
 		// have a non-zero value in the second column, and the first column is zero for every
 		// symbol.
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_ACE, 0, 0, 5, 25, 50);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_DAGGER, 0, 0, 5, 35, 75);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_JACK, 0, 0, 3, 5, 15);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_KING, 0, 0, 3, 15, 40);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_MASK, 0, 0, 10, 50, 100);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_NECKLACE, 0, 0, 10, 75, 125);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_PARROT, 0, 2, 15, 100, 150);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_QUEEN, 0, 0, 3, 10, 20);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_SCATTER, 0, 0, 2, 8, 40);
-		AddSymbolPay ((int)MAYAN_PP_SYMBOL_WILD, 0, 5, 25, 200, 750);
+		AddSymbolPay (MAYAN_PP_SYMBOL_ACE, 0, 0, 5, 25, 50);
+		AddSymbolPay (MAYAN_PP_SYMBOL_DAGGER, 0, 0, 5, 35, 75);
+		AddSymbolPay (MAYAN_PP_SYMBOL_JACK, 0, 0, 3, 5, 15);
+		AddSymbolPay (MAYAN_PP_SYMBOL_KING, 0, 0, 3, 15, 40);
+		AddSymbolPay (MAYAN_PP_SYMBOL_MASK, 0, 0, 10, 50, 100);
+		AddSymbolPay (MAYAN_PP_SYMBOL_NECKLACE, 0, 0, 10, 75, 125);
+		AddSymbolPay (MAYAN_PP_SYMBOL_PARROT, 0, 2, 15, 100, 150);
+		AddSymbolPay (MAYAN_PP_SYMBOL_QUEEN, 0, 0, 3, 10, 20);
+		AddSymbolPay (MAYAN_PP_SYMBOL_SCATTER, 0, 0, 2, 8, 40);
+		AddSymbolPay (MAYAN_PP_SYMBOL_WILD, 0, 5, 25, 200, 750);
 
 		// Only eight symbols are ranked here, from wild (0) down to queen (7). Jack and scatter
 		// keep whatever rank the base class set.
