@@ -449,7 +449,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 			// This set of strips is used only when bDreamWorld is true. It differs from the normal
 			// set in a handful of positions, such as extra 9 and 8 entries. The pay table and
 			// symbol indices are shared, so every value must stay within 0 to 9.
-			int[][] temp = new int [][]
+			int[][] reelStrips = new int [][]
 			{
 				new int [] { 8, 1, 3, 6, 0, 3, 2, 7, 3, 5, 4, 9, 2, 0, 3, 5, 2, 6, 4, 9, 3, 5, 6, 4, 2, 1, 8, 5, 0, 7, 2, 3, 2, 9, 1, 7, 5, 3, 1, 3, 4, 1, 0, 2, 6, 3, 7, 4, 0, 7, 0, 2, 9, 7, 8, 7, 0, 6, 4, 5, 7, 6, 1, 0 },
 				new int [] { 8, 1, 3, 6, 9, 3, 2, 7, 3, 5, 4, 9, 2, 0, 8, 5, 2, 6, 4, 9, 3, 5, 6, 4, 2, 1, 7, 5, 0, 7, 2, 3, 2, 9, 1, 7, 5, 3, 1, 3, 4, 1, 0, 2, 6, 3, 7, 4, 0, 7, 0, 2, 0, 7, 8, 7, 0, 6, 4, 5, 7, 6, 1, 0 },
@@ -461,19 +461,19 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 			// Each strip holds 64 entries, so the length passed here must match the array.
 			// Random.Range with int arguments excludes the upper bound, so the start position is 0
 			// to 63.
-			slotReels [0].InitReelStrip (temp [0], 64);
+			slotReels [0].InitReelStrip (reelStrips [0], 64);
 			slotReels [0].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [1].InitReelStrip (temp [1], 64);
+			slotReels [1].InitReelStrip (reelStrips [1], 64);
 			slotReels [1].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [2].InitReelStrip (temp [2], 64);
+			slotReels [2].InitReelStrip (reelStrips [2], 64);
 			slotReels [2].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [3].InitReelStrip (temp [3], 64);
+			slotReels [3].InitReelStrip (reelStrips [3], 64);
 			slotReels [3].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [4].InitReelStrip (temp [4], 64);
+			slotReels [4].InitReelStrip (reelStrips [4], 64);
 			slotReels [4].SetReelPosition (Random.Range (0, 64));
 
 		}
@@ -481,7 +481,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		{
 			// These are the normal reel strips. Every value is a symbol index from the
 			// MAYAN_PP_SYMBOL constants, and each strip is exactly 64 entries long.
-			int[][] temp = new int [][]
+			int[][] reelStrips = new int [][]
 			{
 				new int [] { 8, 1, 3, 6, 0, 3, 2, 7, 3, 5, 4, 9, 2, 0, 3, 5, 2, 6, 4, 9, 3, 5, 6, 4, 2, 1, 8, 5, 0, 7, 2, 3, 2, 9, 1, 7, 5, 3, 1, 3, 4, 1, 0, 2, 6, 3, 7, 4, 0, 7, 0, 2, 0, 7, 8, 7, 0, 6, 4, 5, 7, 6, 1, 0 },
 				new int [] { 8, 1, 3, 6, 0, 3, 2, 7, 3, 5, 4, 9, 2, 0, 8, 5, 2, 6, 4, 9, 3, 5, 6, 4, 2, 1, 7, 5, 0, 8, 2, 3, 2, 9, 1, 7, 5, 3, 1, 3, 4, 1, 0, 2, 6, 3, 7, 4, 0, 7, 0, 2, 0, 7, 8, 7, 0, 6, 4, 5, 7, 6, 1, 0 },
@@ -490,19 +490,19 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 				new int [] { 8, 1, 3, 6, 0, 3, 2, 7, 3, 5, 4, 9, 2, 0, 3, 5, 2, 6, 4, 2, 3, 5, 6, 4, 8, 1, 7, 5, 0, 7, 2, 3, 2, 9, 1, 7, 5, 3, 1, 3, 4, 1, 0, 2, 6, 3, 7, 4, 0, 7, 0, 2, 0, 7, 8, 7, 0, 6, 4, 5, 7, 6, 1, 0 },
 			};
 			
-			slotReels [0].InitReelStrip (temp [0], 64);
+			slotReels [0].InitReelStrip (reelStrips [0], 64);
 			slotReels [0].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [1].InitReelStrip (temp [1], 64);
+			slotReels [1].InitReelStrip (reelStrips [1], 64);
 			slotReels [1].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [2].InitReelStrip (temp [2], 64);
+			slotReels [2].InitReelStrip (reelStrips [2], 64);
 			slotReels [2].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [3].InitReelStrip (temp [3], 64);
+			slotReels [3].InitReelStrip (reelStrips [3], 64);
 			slotReels [3].SetReelPosition (Random.Range (0, 64));
 			
-			slotReels [4].InitReelStrip (temp [4], 64);
+			slotReels [4].InitReelStrip (reelStrips [4], 64);
 			slotReels [4].SetReelPosition (Random.Range (0, 64));
 		
         }
