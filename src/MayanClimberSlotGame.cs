@@ -14,8 +14,8 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
     public const  int 			MAYAN_PP_NUMBER_OF_COUNTER_LOOPS    = 5;
 	
     /// <summary>
-    /// These counts match the fixed array sizes used for bonus items (8) and pyramid steps (19), so
-    /// the arrays and the counts must change together.
+    /// These are the numbers of bonus items (8) and pyramid steps (19). They size the arrays kept
+    /// per bonus item and per pyramid step.
     /// </summary>
     private const int 			MAYAN_PP_BONUS_ITEM_COUNT           = 8;
     private const int 			MAYAN_PP_PYRAMID_STEP_COUNT         = 19;
@@ -114,7 +114,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	/// </summary>
 	private PhantomTexture[,] m_strSelectionItems                       = new PhantomTexture[8,3];
 	private PhantomTexture m_strMayanBonusBackground                    = null;
-	private PhantomTexture[] m_strStepMultipliers                       = new PhantomTexture[19];
+	private PhantomTexture[] m_strStepMultipliers                       = new PhantomTexture[MAYAN_PP_PYRAMID_STEP_COUNT];
 	private PhantomTexture m_strProgressiveAwardScreen                  = null;
 
     //The fonts we need for text areas
@@ -170,7 +170,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	private PhantomRect[] progressiveBankTextRect       = new PhantomRect[4];
 	private PhantomRect rAcceptButtonRect;
 	private PhantomRect rAwardScreenTextRect;
-	private PhantomRect[] rBonusItemRects               = new PhantomRect[8];
+	private PhantomRect[] rBonusItemRects               = new PhantomRect[MAYAN_PP_BONUS_ITEM_COUNT];
 	
 	//These ones have been seen to go and fetch their own ball with a stick
 	PhantomTextArea[] m_pTextAreaProgressive            = new PhantomTextArea[4];
@@ -189,7 +189,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
     private SSymbolSpot m_SelectedSymbol                = new SSymbolSpot ();
 	private S_MPPPickableBonusSymbol[,] m_PickableBonusSymbols  = new S_MPPPickableBonusSymbol[5, 6];
 	private S_MPPBankMeter[,] m_BankMeters              = new S_MPPBankMeter[2, 4];
-	private S_MPPBonusItem[] m_BonusItems               = new S_MPPBonusItem[8];
+	private S_MPPBonusItem[] m_BonusItems               = new S_MPPBonusItem[MAYAN_PP_BONUS_ITEM_COUNT];
 	private GhostedInteger m_iSelectedBonusItem;
     
     //The mutiplier values
@@ -213,7 +213,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	/// There is one entry per pyramid step, matching MAYAN_PP_PYRAMID_STEP_COUNT, m_pSampleSteps
 	/// and pMultiplierCoords.
 	/// </summary>
-	private S_MPPPyramidMultiplier[] m_PyramidMultipliers = new S_MPPPyramidMultiplier[19];
+	private S_MPPPyramidMultiplier[] m_PyramidMultipliers = new S_MPPPyramidMultiplier[MAYAN_PP_PYRAMID_STEP_COUNT];
 
 	private GhostedInteger m_iCreditsWonInBonus;
 	
@@ -221,7 +221,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
     private bool m_bWonProgressive                               = false;
 
     //The coordinates for all the multipliers
-    private PhantomPoint[] pMultiplierCoords = new PhantomPoint[19] ;
+    private PhantomPoint[] pMultiplierCoords = new PhantomPoint[MAYAN_PP_PYRAMID_STEP_COUNT] ;
     private PhantomRect floatingMultiplierTextRect;
 	
     //Text areas to draw floating multipliers on screen
@@ -232,7 +232,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	/// </summary>
 	private S_MPPFloatingMultiplierValue[] sMultiplierValue     = new S_MPPFloatingMultiplierValue[5];
 
-	private bool[] m_bPlayedStepSound                           = new bool[19];
+	private bool[] m_bPlayedStepSound                           = new bool[MAYAN_PP_PYRAMID_STEP_COUNT];
 
     /***************    VOICE - AMBIENT - SFX  **************
 	    m_pSampleGameMusic				Game Music
@@ -268,7 +268,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	private PhantomSample m_pSampleFallDownStairs						= null;
 	private PhantomSample m_pSampleWinProgressive						= null;
 	private PhantomSample m_pSampleParrotLine							= null;
-	private PhantomSample[] m_pSampleSteps                              = new PhantomSample[19];
+	private PhantomSample[] m_pSampleSteps                              = new PhantomSample[MAYAN_PP_PYRAMID_STEP_COUNT];
 	private PhantomSample[] m_pSampleSymbolShatter						= new PhantomSample[5];
 	private PhantomSample[]	m_pSampleRevealItemNumber					= new PhantomSample[3];
 	private PhantomSample m_pSampleBonusPrizeClimbToTop					= null;
