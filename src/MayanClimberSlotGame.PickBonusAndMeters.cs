@@ -106,21 +106,21 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	
 	public void InitProgressiveBankroll()
 	{
-		int[] iIncrementLows = new int[4];
-		float[] fIncrementChances = new float[4];
-		float[] fResetChances = new float[4];
-		iIncrementLows[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 1000;
-		iIncrementLows[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 5000;
-		iIncrementLows[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 15000;
-		iIncrementLows[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 50000;
-		fIncrementChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 400f;
-		fIncrementChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 450f;
-		fIncrementChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 500f;
-		fIncrementChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 500f;
-		fResetChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 500f;
-		fResetChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 600f;
-		fResetChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 650f;
-		fResetChances[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 750f;
+		int[] iStartValues = new int[4];
+		float[] dwMinUpdateTimes = new float[4];
+		float[] dwMaxUpdateTimes = new float[4];
+		iStartValues[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 1000;
+		iStartValues[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 5000;
+		iStartValues[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 15000;
+		iStartValues[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 50000;
+		dwMinUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 400f;
+		dwMinUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 450f;
+		dwMinUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 500f;
+		dwMinUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 500f;
+		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SALT] = 500f;
+		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 600f;
+		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 650f;
+		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 750f;
 		for(int iBank = 0; iBank < 4; ++iBank)
 		{
 			for(int prog = 0; prog < 2; ++prog)
@@ -128,15 +128,15 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 				// Two copies of each bank are kept, indexed [prog, bank]. bDreamWorld picks which
 				// copy is shown and filled. For salt, the arguments work out to 1000, 2000, 1000
 				// and 2500.
-				m_pProgressiveJackpot[prog, iBank] = new ProgressiveClass(	iIncrementLows[iBank], 
+				m_pProgressiveJackpot[prog, iBank] = new ProgressiveClass(	iStartValues[iBank], 
 																			1, 
 																			1, 
-																			iIncrementLows[iBank] * 2, 
-																			iIncrementLows[iBank], 
-																			(int)(iIncrementLows[iBank] * 2.5), 
+																			iStartValues[iBank] * 2, 
+																			iStartValues[iBank], 
+																			(int)(iStartValues[iBank] * 2.5), 
 																			false,
-																			fIncrementChances[iBank],
-																			fResetChances[iBank],
+																			dwMinUpdateTimes[iBank],
+																			dwMaxUpdateTimes[iBank],
 																			0.002441406);
 			}
 		}
