@@ -420,8 +420,8 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		// state shows on the next frame.
 		m_pTextBonusProgressiveAmount.SetText(StringConverter.ToString((Int64)m_pProgressiveJackpot[ (bDreamWorld ? 1 : 0), (int)m_eBonusProgressiveBank].GetCurrentValue()));
 		m_pTextBonusAmount.SetText(StringConverter.ToString(m_iCreditsWonInBonus.GetValue()));
-		m_pTextAwardScreenAmount.SetText(StringConverter.ToString((Int64)m_i64BonusWinAmount));
-		m_pTextProgressiveWinScreenAmount.SetText(StringConverter.ToString((Int64)m_i64BonusWinAmount));
+		m_pTextAwardScreenAmount.SetText(StringConverter.ToString(m_i64BonusWinAmount));
+		m_pTextProgressiveWinScreenAmount.SetText(StringConverter.ToString(m_i64BonusWinAmount));
 
 		switch(m_eSubGameState)
 		{

@@ -161,7 +161,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		for(int iBank = 0; iBank < 4; ++iBank)
 		{
 			// Draws the copy chosen by bDreamWorld, index 1 when it is set and 0 otherwise.
-			m_pTextAreaProgressive[iBank].SetText(GetFormattedString(m_pProgressiveJackpot[(int)(bDreamWorld?1:0), iBank].GetCurrentValue()));
+			m_pTextAreaProgressive[iBank].SetText(GetFormattedString(m_pProgressiveJackpot[(bDreamWorld?1:0), iBank].GetCurrentValue()));
 			m_pTextAreaProgressive[iBank].Draw();
 		}
 	}
@@ -634,7 +634,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 			PhantomRect clipRect;
 			// The clip width is the fill level times the meter width. For example, a fill of 0.5
 			// on a width of 0.1425 shows the left 0.07125 of the fill image.
-			InitRect(out clipRect, progressiveBankTextRect[i].x, progressiveBankTextRect[i].y, m_BankMeters[(int)(bDreamWorld?1:0), i].fillControl.m_pPosition.x * progressiveBankTextRect[i].w, progressiveBankTextRect[i].h);
+			InitRect(out clipRect, progressiveBankTextRect[i].x, progressiveBankTextRect[i].y, m_BankMeters[(bDreamWorld?1:0), i].fillControl.m_pPosition.x * progressiveBankTextRect[i].w, progressiveBankTextRect[i].h);
 			DrawUtils.SetClipRect(clipRect);
 			// The first two meters use fill image 0 and the last two use image 1. All of them are
 			// rotated -90 by the shared transform.
