@@ -454,7 +454,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 
 					// Every item the player did not pick is revealed too, with false marking it as
 					// not the player's choice.
-					for(i=0; i<8; i++)
+					for(i=0; i<MAYAN_PP_BONUS_ITEM_COUNT; i++)
 					{
 						if(m_BonusItems[i].eState != MPP_BONUS_ITEM_STATES.MPP_BONUS_ITEM_STATE_REVEALED)
 						{
@@ -765,7 +765,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
                     }
                     
 
-                    for (iBonusNum = 0; !bNoLongerNeedToLookForEvent && iBonusNum < 8; iBonusNum++)
+                    for (iBonusNum = 0; !bNoLongerNeedToLookForEvent && iBonusNum < MAYAN_PP_BONUS_ITEM_COUNT; iBonusNum++)
                     {
                         // An item needs both the moused-over state and the pointer inside its
                         // rectangle, so clicks during reveal or reset are ignored.
