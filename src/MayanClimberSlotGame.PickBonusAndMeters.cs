@@ -45,7 +45,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		InitPoint( out pMultiplierCoords[7], 0.3564453125, 0.477864583333333);
 		InitPoint( out pMultiplierCoords[8], 0.38671875, 0.454427083333333);
 		InitPoint( out pMultiplierCoords[9], 0.41015625, 0.4296875);
-		InitPoint( out pMultiplierCoords[MAYAN_PP_MAX_SYMBOL_ENUM], 0.4345703125, 0.403645833333333);
+		InitPoint( out pMultiplierCoords[10], 0.4345703125, 0.403645833333333);
 		InitPoint( out pMultiplierCoords[11], 0.45703125, 0.381510416666667);
 		InitPoint( out pMultiplierCoords[12], 0.4814453125, 0.359375);
 		InitPoint( out pMultiplierCoords[13], 0.505859375, 0.3359375);
