@@ -296,7 +296,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
     public void UpdateFloatingMultiplier()
     {
         // iIndex is set here but is not used in this method.
-        int iIndex = (int)UnityEngine.Random.Range(0, 5);
+        int iIndex = UnityEngine.Random.Range(0, 5);
         int iNumDoneFloating = 0;
 
         for (int c = 0; c < 5; c++)

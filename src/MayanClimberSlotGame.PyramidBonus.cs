@@ -181,22 +181,22 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         int i;
         for ( i = 0; i < 100; ++i)
         {
-            int x = ((int)UnityEngine.Random.Range(0,8));
-            int y = ((int)UnityEngine.Random.Range(0,8));
+            int x = UnityEngine.Random.Range(0,8);
+            int y = UnityEngine.Random.Range(0,8);
             MAYAN_PP_SELECTION_ITEMS eItemTemp = eItemTypes[x];
             eItemTypes[x] = eItemTypes[y];
             eItemTypes[y] = eItemTemp;
         }
         for (i = 0; i < 100; ++i)
         {
-            int x = ((int)UnityEngine.Random.Range(0,8));
-            int y = ((int)UnityEngine.Random.Range(0,8));
+            int x = UnityEngine.Random.Range(0,8);
+            int y = UnityEngine.Random.Range(0,8);
             int iValueTemp = iValues[x];
             iValues[x] = iValues[y];
             iValues[y] = iValueTemp;
         }
 
-        int iBigPrize = (int)UnityEngine.Random.Range(0,8);
+        int iBigPrize = UnityEngine.Random.Range(0,8);
         if (m_eBonusProgressiveBank == MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD){
             if (UnityEngine.Random.Range(0,3)!=0)
             {
@@ -478,7 +478,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
                 S_MPPFlippingCoin pNewCoin = new S_MPPFlippingCoin();
             pNewCoin.bWaitingToLaunch = true;
             pNewCoin.bQueuedForDeletion = false;
-            pNewCoin.iAnimFrame = (int)UnityEngine.Random.Range(0,6);
+            pNewCoin.iAnimFrame = UnityEngine.Random.Range(0,6);
             pNewCoin.dwUpdateTime = timeGetTime();
             pNewCoin.fTrajectory = 0.45f+0.4f*UnityEngine.Random.Range(0.0f,1.0f);
             pNewCoin.dwLaunchDelay = UnityEngine.Random.Range(0,501);
