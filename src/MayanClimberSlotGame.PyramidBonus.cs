@@ -12,7 +12,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
     }
     public void DrainBankMeters()
     {
-        for (int i = 0; i < 4; ++i)
+        for (int i = 0; i < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++i)
         {
             m_BankMeters[(bDreamWorld ? 1 : 0), i].fFillValue = 0.0f;
             m_BankMeters[(bDreamWorld ? 1 : 0), i].fillControl.MoveV(m_BankMeters[(bDreamWorld ? 1 : 0), i].fFillValue, 0.0f, 1.0f);
@@ -119,8 +119,8 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         m_Climber.texture.Move(pClimberOnFirstStepCoord,500.0f);
     }
     public void SetClimberToClimb(){
-        float fStepXShift = (pClimberOnTopCoord.x-pClimberOnFirstStepCoord.x)/19.0f;
-        float fStepYShift = (pClimberOnTopCoord.y-pClimberOnFirstStepCoord.y)/19.0f;
+        float fStepXShift = (pClimberOnTopCoord.x-pClimberOnFirstStepCoord.x)/MAYAN_PP_PYRAMID_STEP_COUNT;
+        float fStepYShift = (pClimberOnTopCoord.y-pClimberOnFirstStepCoord.y)/MAYAN_PP_PYRAMID_STEP_COUNT;
         int iSelectedPrize = m_BonusItems[m_iSelectedBonusItem.GetValue()].iValue.GetValue();
         m_Climber.eState = MAYAN_PP_CLIMBER_STATES.MAYAN_PP_CLIMBER_STATE_CLIMBING;
         m_Climber.iTargetStep = m_Climber.iCurrentStep+iSelectedPrize;
@@ -133,7 +133,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         }
         else{
             m_Climber.texture.MoveV(m_Climber.texture.m_pPosition.x+(fStepXShift*(float)iSelectedPrize),m_Climber.texture.m_pPosition.y+(fStepYShift*(float)iSelectedPrize),0.1f);
-            float fPct = ((float)m_Climber.iTargetStep/19.0f);
+            float fPct = ((float)m_Climber.iTargetStep/MAYAN_PP_PYRAMID_STEP_COUNT);
             m_Climber.texture.Scale(m_Climber.texture.GetScale(),PHANTOM_MIN(PHANTOM_MAX(0.6f,1-(0.4f*fPct)),1),m_Climber.texture.m_dwTravelTime);
         }
         if (m_Climber.iCurrentStep < MAYAN_PP_PYRAMID_STEP_COUNT){
@@ -181,22 +181,22 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         int i;
         for ( i = 0; i < 100; ++i)
         {
-            int x = UnityEngine.Random.Range(0,8);
-            int y = UnityEngine.Random.Range(0,8);
+            int x = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            int y = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
             MAYAN_PP_SELECTION_ITEMS eItemTemp = eItemTypes[x];
             eItemTypes[x] = eItemTypes[y];
             eItemTypes[y] = eItemTemp;
         }
         for (i = 0; i < 100; ++i)
         {
-            int x = UnityEngine.Random.Range(0,8);
-            int y = UnityEngine.Random.Range(0,8);
+            int x = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            int y = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
             int iValueTemp = iValues[x];
             iValues[x] = iValues[y];
             iValues[y] = iValueTemp;
         }
 
-        int iBigPrize = UnityEngine.Random.Range(0,8);
+        int iBigPrize = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
         if (m_eBonusProgressiveBank == MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD){
             if (UnityEngine.Random.Range(0,3)!=0)
             {
@@ -215,7 +215,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
             }
         }
 
-        for (i=0;i<8;++i){
+        for (i=0;i<MAYAN_PP_BONUS_ITEM_COUNT;++i){
             m_BonusItems[i].eState = MPP_BONUS_ITEM_STATES.MPP_BONUS_ITEM_STATE_WAITING_FOR_PICK;
             if (m_iSelectedBonusItem.GetValue() == -1){
                 m_BonusItems[i].eItemType = eItemTypes[i];
@@ -247,7 +247,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
     }
     public int UpdateBonusItems(){
         int i,iStillAnimatingThings = 0;
-        for (i=0;i<8;++i){
+        for (i=0;i<MAYAN_PP_BONUS_ITEM_COUNT;++i){
             if (m_BonusItems[i].texture.IsMovingRotatingScalingOrFading()){
                 ++iStillAnimatingThings;
             }
@@ -313,10 +313,10 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
     }
     public void RenderBonusItems(){
         int i;
-        for (i=0;i<8;++i){
+        for (i=0;i<MAYAN_PP_BONUS_ITEM_COUNT;++i){
             m_BonusItems[i].texture.Draw();
         }
-        for (i=0;i<8;++i){
+        for (i=0;i<MAYAN_PP_BONUS_ITEM_COUNT;++i){
             m_BonusItems[i].prizeTexture.Draw();
         }
     }
@@ -344,7 +344,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         }
     }
     public void FadeOutBonusItemPrizeValues(){
-        for (int i=0;i<8;++i){
+        for (int i=0;i<MAYAN_PP_BONUS_ITEM_COUNT;++i){
             m_BonusItems[i].texture.FadeToNewTexture(0,1,500,m_strSelectionItems[(int)m_BonusItems[i].eItemType,(int)MAYAN_PP_SELECTION_TYPES.MAYAN_PP_SELECTION_TYPE_NORMAL]);
             m_BonusItems[i].prizeTexture.Fade(m_BonusItems[i].prizeTexture.GetFadeLevel(),0,500);
         }
