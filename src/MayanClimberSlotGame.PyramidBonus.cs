@@ -181,19 +181,19 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame{
         int i;
         for ( i = 0; i < 100; ++i)
         {
-            int x = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
-            int y = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
-            MAYAN_PP_SELECTION_ITEMS eItemTemp = eItemTypes[x];
-            eItemTypes[x] = eItemTypes[y];
-            eItemTypes[y] = eItemTemp;
+            int iSwapA = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            int iSwapB = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            MAYAN_PP_SELECTION_ITEMS eItemTemp = eItemTypes[iSwapA];
+            eItemTypes[iSwapA] = eItemTypes[iSwapB];
+            eItemTypes[iSwapB] = eItemTemp;
         }
         for (i = 0; i < 100; ++i)
         {
-            int x = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
-            int y = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
-            int iValueTemp = iValues[x];
-            iValues[x] = iValues[y];
-            iValues[y] = iValueTemp;
+            int iSwapA = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            int iSwapB = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
+            int iValueTemp = iValues[iSwapA];
+            iValues[iSwapA] = iValues[iSwapB];
+            iValues[iSwapB] = iValueTemp;
         }
 
         int iBigPrize = UnityEngine.Random.Range(0,MAYAN_PP_BONUS_ITEM_COUNT);
