@@ -767,12 +767,10 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
                     if (!bFoundSymbolToDropDown)
                     {
                         m_DroppingSymbols[iReel, iRow].eState = MAYAN_CLIMBER_DROPPING_SYMBOL_STATES.MAYAN_CLIMBER_DROPPING_SYMBOL_STATE_DROPPING;
-                        int tSym;
                         // When no symbol is left above a gap, a random stop from the reel strip
                         // fills it. Each new symbol is placed one cell height (0.1693) higher
                         // above row 0, so they come down in a stack.
-                        tSym = slotReels[iReel].iReelStrip[UnityEngine.Random.Range(0, slotReels[iReel].GetNumberOfStops())];
-                        m_DroppingSymbols[iReel, iRow].symbolType = tSym;
+                        m_DroppingSymbols[iReel, iRow].symbolType = slotReels[iReel].iReelStrip[UnityEngine.Random.Range(0, slotReels[iReel].GetNumberOfStops())];
                         m_DroppingSymbols[iReel, iRow].position = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(iReel, 0, m_eSlotType).x,
                                                                                   (SlotUtilityFunctions.GetSymbolMidPosition(iReel, 0, m_eSlotType).y - (iCurrentHeightOffscreen * 0.16927084f)));
                         m_DroppingSymbols[iReel, iRow].targetPosition = SlotUtilityFunctions.GetSymbolMidPosition(iReel, iRow, m_eSlotType);
