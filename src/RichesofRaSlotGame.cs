@@ -1064,15 +1064,15 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 												// Picks the symbol of the best paying line that has
 												// a sound. The bonus symbol has an empty name, so it
 												// never wins here.
-												if ((Int32)this.currentWinningLines [i].creditsWon > num2 && array [j].Length > 0) {
-														num2 = (Int32)this.currentWinningLines [i].creditsWon;
+												if (this.currentWinningLines [i].creditsWon > num2 && array [j].Length > 0) {
+														num2 = this.currentWinningLines [i].creditsWon;
 														num = j;
 												}
 												break;
 										}
 								}
-						} else if (this.currentWinningLines [i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS && this.currentWinningLines [i].IsWinningSymbolType (this.GetScatterSymbol ()) && (Int32)this.currentWinningLines [i].creditsWon > num2 && array [this.GetScatterSymbol ()].Length > 0) {
-								num2 = (Int32)this.currentWinningLines [i].creditsWon;
+						} else if (this.currentWinningLines [i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS && this.currentWinningLines [i].IsWinningSymbolType (this.GetScatterSymbol ()) && this.currentWinningLines [i].creditsWon > num2 && array [this.GetScatterSymbol ()].Length > 0) {
+								num2 = this.currentWinningLines [i].creditsWon;
 								num = this.GetScatterSymbol ();
 						}
 				}
@@ -1430,11 +1430,11 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						if (this.m_iBonusRotateState == 0 && this.bUpdatedRotatedSymbols) {
 								if (this.currentWinningLines.Size () < 1) {
 										this.m_bShownAllWinningPaylines = true;
-								} else if ((float)PhantomUtil.PhantomGetTimeMS () - this.m_fPaylineChangedTimer > 2000f) {
+								} else if (PhantomUtil.PhantomGetTimeMS () - this.m_fPaylineChangedTimer > 2000f) {
 										this.AdvanceWinningLines ();
 										this.m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS ();
 								}
-								if ((float)PhantomUtil.PhantomGetTimeMS () - this.m_fCreditPaidOutTimer > 125f) {
+								if (PhantomUtil.PhantomGetTimeMS () - this.m_fCreditPaidOutTimer > 125f) {
 										if (this.m_i64CreditsToPayout > 0L) {
 												// The payout step grows with what is left to pay: 1
 												// under 20, 5 from 20, 10 from 50, and 50 from 500.
@@ -1468,7 +1468,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 												// Waits 2 s after the payout ends before rotating
 												// again, or before showing the total after the
 												// twelfth rotation.
-												if ((float)PhantomUtil.PhantomGetTimeMS () - this.m_fStateUpdateTimer > 2000f) {
+												if (PhantomUtil.PhantomGetTimeMS () - this.m_fStateUpdateTimer > 2000f) {
 														this.ClearWinningLines ();
 														this.SetAllSymbolsState (SymbolStates.IDLE);
 														// The index counts rotations done, so twelve
@@ -1528,7 +1528,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						if (num4 == 0) {
 								// The spread bonus ends 250 ms after every overlay's action queue
 								// has drained.
-								if ((float)PhantomUtil.PhantomGetTimeMS () - this.m_fStateUpdateTimer > 250f) {
+								if (PhantomUtil.PhantomGetTimeMS () - this.m_fStateUpdateTimer > 250f) {
 										this.m_eSubGameState = RichesofRaStates.INITIAL_STATE;
 										this.SetAllSymbolsState (SymbolStates.IDLE);
 										this.CheckPayoutStatus ();
@@ -2212,7 +2212,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.m_pmtRotatingSymbols [(int)this.m_RaRotationPath [k].x, (int)this.m_RaRotationPath [k].y].QueueMove (PhantomUtil.PhantomGetTimeMS (), SlotUtilityFunctions.GetSymbolMidPosition ((Int32)this.m_RaRotationPath [(k + 1) % 12].x, (Int32)this.m_RaRotationPath [(k + 1) % 12].y, this.m_eSlotType), 1500f);
 						// The dummy action runs 125 ms past the move, so ActionsComplete stays
 						// false until the slide has fully settled.
-						this.m_pmtRotatingSymbols [(int)this.m_RaRotationPath [k].x, (int)this.m_RaRotationPath [k].y].QueueDummyAction ((float)PhantomUtil.PhantomGetTimeMS () + 125f, 1500f);
+						this.m_pmtRotatingSymbols [(int)this.m_RaRotationPath [k].x, (int)this.m_RaRotationPath [k].y].QueueDummyAction (PhantomUtil.PhantomGetTimeMS () + 125f, 1500f);
 				}
 				for (Int32 l = 0; l < 5; l++) {
 						Int32 num3 = this.m_iReelStartsOnRowIndex [l];
@@ -2222,18 +2222,18 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								// spinning state in UpdateBonus.
 								this.m_pmtRotatingSymbols [l, num3].SetFadeLevel (1f);
 								this.m_pmtRotatingSymbols [l, num3].Update ();
-								this.m_pmtRotatingSymbols [l, num3].QueueFade ((float)PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 125f);
+								this.m_pmtRotatingSymbols [l, num3].QueueFade (PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 125f);
 								num3++;
 						}
 				}
 				// Sounds are queued on one fixed sprite so the move loop and the stop sound play
 				// once per rotation, not once per tile.
-				this.m_pmtRotatingSymbols [0, 2].QueuePlaySound ((float)PhantomUtil.PhantomGetTimeMS () + 1500f, this.m_pSampleTilesStop);
+				this.m_pmtRotatingSymbols [0, 2].QueuePlaySound (PhantomUtil.PhantomGetTimeMS () + 1500f, this.m_pSampleTilesStop);
 				this.m_pmtRotatingSymbols [0, 2].QueueFadeInSound (PhantomUtil.PhantomGetTimeMS (), 250f, this.m_pSampleTilesMoveLoop, true, 100);
-				this.m_pmtRotatingSymbols [0, 2].QueueFadeOutSound ((float)PhantomUtil.PhantomGetTimeMS () + 1500f, 250f, this.m_pSampleTilesMoveLoop, false);
+				this.m_pmtRotatingSymbols [0, 2].QueueFadeOutSound (PhantomUtil.PhantomGetTimeMS () + 1500f, 250f, this.m_pSampleTilesMoveLoop, false);
 				this.m_iCurrentRaRotationIndex++;
 				this.m_pRemainingRotationSprite.SetFadeLevel (1f);
-				this.m_pRemainingRotationSprite.QueueFade ((float)PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 250f);
+				this.m_pRemainingRotationSprite.QueueFade (PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 250f);
 				// Cleared until UpdateBonus writes the shifted symbols back, which blocks payout
 				// and click handling in the meantime.
 				this.bUpdatedRotatedSymbols = false;
