@@ -1579,11 +1579,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				this.rightStatusText.SetXScale (0.75f);
 				this.leftStatusText.SetYScale (0.9f);
 				this.rightStatusText.SetYScale (0.9f);
-				PhantomSprite phantomSprite = this.rightStatusText;
-				PhantomPoint midPosition = this.dashboardInfoTextRect [2].Center ();
-				float x = midPosition.x + 0.01171875f;
-				PhantomPoint midPosition2 = this.rightStatusText.GetMidPosition ();
-				phantomSprite.SetMidPosition (x, midPosition2.y);
+				this.rightStatusText.SetMidPosition (this.dashboardInfoTextRect [2].Center ().x + 0.01171875f, this.rightStatusText.GetMidPosition ().y);
 				String text = "";
 				RenderTransform renderTransform = new RenderTransform ();
 				RenderTransform renderTransform2 = new RenderTransform ();
