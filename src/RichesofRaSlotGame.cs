@@ -64,8 +64,8 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		protected PhantomArrayList<PhantomPoint>[,] m_AvailableSpreadToSpots = new PhantomArrayList<PhantomPoint>[5, 7];
 		protected PhantomPoint[] m_RaRotationPath = new PhantomPoint[12];
 		protected PhantomSprite[,] m_pmtRotatingSymbols = new PhantomSprite[5, 7];
-		protected PhantomTexture[] m_strLiftedSymbolTextures = new PhantomTexture[11];
-		protected PhantomTexture[] m_strRegularSymbolTextures = new PhantomTexture[11];
+		protected PhantomTexture[] m_strLiftedSymbolTextures = new PhantomTexture[RICHES_OF_RA_SYMBOL_COUNT];
+		protected PhantomTexture[] m_strRegularSymbolTextures = new PhantomTexture[RICHES_OF_RA_SYMBOL_COUNT];
 		protected PhantomSample[,] m_pSampleWildLand = new PhantomSample[5, 7];
 		protected PhantomSample[] m_pSampleSliderWin = new PhantomSample[3];
 		protected PhantomSprite m_pWinTextSprite;
@@ -120,13 +120,13 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		{
 				base.InitGameVariables ();
 				this.m_eSubGameState = RichesofRaStates.INITIAL_STATE;
-				this.animatingSymbolCount = 11;
+				this.animatingSymbolCount = RICHES_OF_RA_SYMBOL_COUNT;
 				this.m_iNumberOfPaylines = 36;
 				this.m_iNumberOfPaycharts = 3;
 				this.m_iPaylinesBetCount = 36;
 				this.m_iBetPerLine = 5;
-				this.m_iNumberOfSmallPaySounds = 3;
-				this.m_iNumberOfNormalPayCounterLoops = 3;
+				this.m_iNumberOfSmallPaySounds = RICHES_OF_RA_NUMBER_OF_SMALL_PAY_SOUNDS;
+				this.m_iNumberOfNormalPayCounterLoops = RICHES_OF_RA_NUMBER_OF_COUNTER_LOOPS;
 				this.m_bDevelopmentModeEnabled = false;
 				this.m_bAutoInstaSpinsEnabled = false;
 				Int32 i = 0;
@@ -853,8 +853,8 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				this.m_pSymbolTilemap.AddTexture (this.texture_SymbolAnim2, 6, 10, 1024f, 1024f);
 				this.m_pBonusSymbolTilemap = new PhantomTileMap (this.texture_BonusSymbolAnim0, 0.24804688f, 0.33072916f, 254f, 254f, 4, 4, 1, 1024f, 1024f);
 				this.m_pBonusSymbolTilemap.AddTexture (this.texture_BonusSymbolAnim1, 4, 4, 1024f, 1024f);
-				this.animatingSymbolCount = 11;
-				this.animatingSymbols = new AnimatingTileMap[11];
+				this.animatingSymbolCount = RICHES_OF_RA_SYMBOL_COUNT;
+				this.animatingSymbols = new AnimatingTileMap[RICHES_OF_RA_SYMBOL_COUNT];
 				this.animatingSymbols [0] = new AnimatingTileMap (this.m_pStaticSymbolTilemap, this.m_pSymbolTilemap, 0, 0, 14, 16f, true, 0f, 0, 0);
 				this.animatingSymbols [1] = new AnimatingTileMap (this.m_pStaticSymbolTilemap, null, 2, 0, 0, 16f, true, 0f, 0, 0);
 				this.animatingSymbols [2] = new AnimatingTileMap (this.m_pStaticSymbolTilemap, this.m_pBonusSymbolTilemap, 4, 0, 29, 16f, true, 0f, 0, 0);
@@ -950,7 +950,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override Boolean SymbolAnimatesOnSecondLayer (Int32 symbolType)
 		{
 				// Only the bonus symbol animates from its own tile map, the second layer.
-				return symbolType == 2;
+				return symbolType == RICHES_OF_RA_SYMBOL_BONUS;
 		}
 
 		public override void InitSounds ()
@@ -1025,7 +1025,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 
 		public override String GetTriggeredFeatureSoundFilename (Int32 triggeringSymbol)
 		{
-				if (triggeringSymbol == 2) {
+				if (triggeringSymbol == RICHES_OF_RA_SYMBOL_BONUS) {
 						return "RORBonus";
 				}
 				return "";
@@ -1059,7 +1059,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				}
 				for (Int32 i = 0; i < this.currentWinningLines.Size (); i++) {
 						if (this.currentWinningLines [i].winningLineType == WinningLineTypes.AWARD) {
-								for (Int32 j = 0; j < 11; j++) {
+								for (Int32 j = 0; j < RICHES_OF_RA_SYMBOL_COUNT; j++) {
 										if (this.currentWinningLines [i].IsWinningSymbolType (j)) {
 												// Picks the symbol of the best paying line that has
 												// a sound. The bonus symbol has an empty name, so it
@@ -1093,7 +1093,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (reel == 2) {
 						// Row 3 of reel 2 is the centre cell; a bonus landing there plays the main
 						// trigger sound and shows the beam at a fixed spot.
-						if (this.GetSymbolImageIndex (reel, 3) == 2) {
+						if (this.GetSymbolImageIndex (reel, 3) == RICHES_OF_RA_SYMBOL_BONUS) {
 								this.m_pSampleBonusTrigger.Play ();
 								this.m_pmtLightBeam.SetMidPosition (0.6430664f, 0.11458334f);
 								this.m_pmtLightBeam.QueueFade (PhantomUtil.PhantomGetTimeMS (), 1f, 250f);
@@ -1154,17 +1154,17 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 
 		public override Int32 GetWildSymbol ()
 		{
-				return 10;
+				return RICHES_OF_RA_SYMBOL_WILD;
 		}
 
 		public override Int32 GetBonusSymbol ()
 		{
-				return 2;
+				return RICHES_OF_RA_SYMBOL_BONUS;
 		}
 
 		public override Int32 GetScatterSymbol ()
 		{
-				return 7;
+				return RICHES_OF_RA_SYMBOL_SCATTER;
 		}
 
 		public override String GetEncouragementText ()
@@ -1240,7 +1240,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				// The rotate bonus starts when a bonus symbol lands on the centre cell, reel 2 row
 				// 3. This check comes first and returns, so the spread bonus is never queued
 				// alongside it.
-				if (this.GetSymbolImageIndex (2, 3) == 2) {
+				if (this.GetSymbolImageIndex (2, 3) == RICHES_OF_RA_SYMBOL_BONUS) {
 						BonusInformation bonusInformation = new BonusInformation ();
 						bonusInformation.fTimeToShowTriggered = 2000f;
 						bonusInformation.fTimeToShowTriggered = 2000f;
@@ -1250,7 +1250,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						bonusInformation.bNeedsToShowPaylineInfo = true;
 						bonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 						bonusInformation.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor (this.m_eSlotType);
-						bonusInformation.line.AddWinningSymbol (2);
+						bonusInformation.line.AddWinningSymbol (RICHES_OF_RA_SYMBOL_BONUS);
 						bonusInformation.line.AddSymbolOfInterest (2, 3);
 						this.AddBonusToQueue (bonusInformation, pQueue);
 						return;
@@ -1268,7 +1268,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								bonusInformation2.bNeedsToShowPaylineInfo = false;
 								bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 								bonusInformation2.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor (this.m_eSlotType);
-								bonusInformation2.line.AddWinningSymbol (2);
+								bonusInformation2.line.AddWinningSymbol (RICHES_OF_RA_SYMBOL_BONUS);
 								bonusInformation2.line.AddSymbolOfInterest (2, this.GetSymbolRowOnReel (2, this.GetBonusSymbol ()));
 								this.AddBonusToQueue (bonusInformation2, pQueue);
 								return;
@@ -1309,7 +1309,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 										this.m_bSymbolSpotsRotate [j, k] = false;
 								}
 						}
-						this.slotReels [2].SetSymbolType (3, 10);
+						this.slotReels [2].SetSymbolType (3, RICHES_OF_RA_SYMBOL_WILD);
 						// These twelve cells form the ring around the centre wild, the same cells
 						// listed in m_RaRotationPath.
 						this.m_bSymbolSpotsRotate [0, 2] = true;
@@ -1793,7 +1793,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						if (this.m_pAwardScreenSprite.GetFadeLevel () == 1f && this.GetCurrentBonusID () == 1) {
 								this.m_pAwardScreenSprite.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 250f);
 								this.m_pBonusMeterSprite.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 250f);
-								this.slotReels [2].SetSymbolType (3, 2);
+								this.slotReels [2].SetSymbolType (3, RICHES_OF_RA_SYMBOL_BONUS);
 								this.m_pSampleBonusMusic.SetFadeOut (500f);
 								this.CheckPayoutStatus ();
 						}
@@ -2166,7 +2166,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						// A neighbour counts only if it is not already turned wild and is not a
 						// wild (10), scatter (7) or bonus (2). Returns true as soon as one such
 						// neighbour is found.
-						if (!this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x, (int)this.m_AvailableSpreadToSpots [reel, row] [i].y] && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != 10 && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != 7 && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != 2) {
+						if (!this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x, (int)this.m_AvailableSpreadToSpots [reel, row] [i].y] && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != RICHES_OF_RA_SYMBOL_WILD && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != RICHES_OF_RA_SYMBOL_SCATTER && this.slotReels [(int)this.m_AvailableSpreadToSpots [reel, row] [i].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [reel, row] [i].y) != RICHES_OF_RA_SYMBOL_BONUS) {
 								return true;
 						}
 				}
