@@ -1209,7 +1209,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								// Rotating sprites are drawn only in the rotate bonus. Once one
 								// visible sprite is found, every later cell in scan order is drawn
 								// too.
-								if (this.GetCurrentBonusID () == 1) {
+								if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 										if (this.m_pmtRotatingSymbols [i, num].GetFadeLevel () > 0f) {
 												flag = true;
 										}
@@ -1245,7 +1245,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						bonusInformation.fTimeToShowTriggered = 2000f;
 						bonusInformation.fTimeToShowTriggered = 2000f;
 						bonusInformation.eTaskType = BonusRoundTasks.BONUS;
-						bonusInformation.iUniqueID = 1;
+						bonusInformation.iUniqueID = RICHES_OF_RA_BONUS_ROTATE_REPAY;
 						bonusInformation.bHideHUDItems = false;
 						bonusInformation.bNeedsToShowPaylineInfo = true;
 						bonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -1263,7 +1263,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								bonusInformation2.fTimeToShowTriggered = 2000f;
 								bonusInformation2.fTimeToShowTriggered = 2000f;
 								bonusInformation2.eTaskType = BonusRoundTasks.BONUS;
-								bonusInformation2.iUniqueID = 0;
+								bonusInformation2.iUniqueID = RICHES_OF_RA_BONUS_WILD_SPREAD;
 								bonusInformation2.bHideHUDItems = false;
 								bonusInformation2.bNeedsToShowPaylineInfo = false;
 								bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
@@ -1284,7 +1284,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override void InitBonus ()
 		{
 				base.InitBonus ();
-				if (this.GetCurrentBonusID () == 1) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 						this.bUpdatedRotatedSymbols = true;
 						this.m_pmtLightBeam.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 1000f);
 						this.m_iCurrentRaRotationIndex = 0;
@@ -1339,7 +1339,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.m_RaRotationPath [10] = new PhantomPoint (4f, 2f);
 						this.m_RaRotationPath [11] = new PhantomPoint (3f, 2f);
 						this.m_pSampleBonusMusic.SetFadeIn (1000f);
-						this.m_iBonusRotateState = 0;
+						this.m_iBonusRotateState = ROR_ROTATE_STATE_PAYING_OUT;
 						this.ClearWinningLines ();
 						// The starting grid pays once before any rotation, followed by the twelve
 						// re-pays after the rotations.
@@ -1354,7 +1354,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.RestartSymbolAnimations ();
 						this.m_pBonusMeterSprite.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 1f, 250f);
 				}
-				if (this.GetCurrentBonusID () == 0) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_WILD_SPREAD) {
 						this.m_pmtLightBeam.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 500f);
 						Int32 num2 = 0;
 						for (Int32 l = 0; l < 5; l++) {
@@ -1407,7 +1407,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override void UpdateBonus ()
 		{
 				base.UpdateBonus ();
-				if (this.GetCurrentBonusID () == 1) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 						this.UpdatePaylineLayer ();
 						this.m_pRemainingRotationSprite.SetText ("Ra Rotations: " + (12 - this.m_iCurrentRaRotationIndex).ToString ());
 						Int32 num = 0;
@@ -1425,9 +1425,9 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						// Keeps the rotate state at spinning for the whole animation, so payout
 						// counting below is paused.
 						if (num > 0) {
-								this.m_iBonusRotateState = 1;
+								this.m_iBonusRotateState = ROR_ROTATE_STATE_SPINNING;
 						}
-						if (this.m_iBonusRotateState == 0 && this.bUpdatedRotatedSymbols) {
+						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT && this.bUpdatedRotatedSymbols) {
 								if (this.currentWinningLines.Size () < 1) {
 										this.m_bShownAllWinningPaylines = true;
 								} else if (PhantomUtil.PhantomGetTimeMS () - this.m_fPaylineChangedTimer > 2000f) {
@@ -1474,7 +1474,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 														// The index counts rotations done, so twelve
 														// rotations bring the ring all the way round.
 														if (this.m_iCurrentRaRotationIndex < 12 && this.bUpdatedRotatedSymbols) {
-																this.m_iBonusRotateState = 1;
+																this.m_iBonusRotateState = ROR_ROTATE_STATE_SPINNING;
 																this.RotateRaSymbolsToNextSpot ();
 														} else {
 																this.m_eSubGameState = RichesofRaStates.SHOWING_TOTAL_WON;
@@ -1490,8 +1490,8 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						}
 						// Applied only once every lifted sprite has faded below full. This keeps
 						// the reel data change hidden until the sliding sprites have finished.
-						if (this.m_iBonusRotateState == 1 && num == 0) {
-								this.m_iBonusRotateState = 0;
+						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_SPINNING && num == 0) {
+								this.m_iBonusRotateState = ROR_ROTATE_STATE_PAYING_OUT;
 								// Shifts the twelve ring symbols one step along the path, so each
 								// cell takes the symbol that was before it. Path cell 0 takes the
 								// symbol from cell 11, which closes the ring. The source values
@@ -1514,7 +1514,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								this.RestartSymbolAnimations ();
 						}
 				}
-				if (this.GetCurrentBonusID () == 0) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_WILD_SPREAD) {
 						Int32 num4 = 0;
 						for (Int32 k = 0; k < 5; k++) {
 								Int32 num5 = this.m_iReelStartsOnRowIndex [k];
@@ -1674,7 +1674,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override void RenderBonusRound ()
 		{
 				base.RenderBonusRound ();
-				if (this.GetCurrentBonusID () == 0) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_WILD_SPREAD) {
 						this.RenderPreReelPlateLayer ();
 						this.RenderPreSymbolLayer ();
 						this.RenderSymbolsLayer ();
@@ -1692,7 +1692,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.RenderSkittles ();
 						this.RenderGameOverlay ();
 				}
-				if (this.GetCurrentBonusID () == 1) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 						Boolean flag = true;
 						for (Int32 i = 0; i < 5; i++) {
 								Int32 num = this.m_iReelStartsOnRowIndex [i];
@@ -1718,7 +1718,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.RenderGameLogoAndInfoBanners ();
 						this.RenderSlotCaseButtons ();
 						this.RenderPaylineLayer ();
-						if (this.m_iBonusRotateState == 0) {
+						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT) {
 								if (this.m_iCurrentWinningLineIndex >= 0 && this.currentWinningLines.Size () > 0) {
 										WinningLineInfo winningLineInfo = this.currentWinningLines [this.m_iCurrentWinningLineIndex];
 										if (winningLineInfo.winningLineType == WinningLineTypes.AWARD) {
@@ -1734,7 +1734,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.RenderPaylineOverlayLayer ();
 						this.RenderCreditAndBetInformation ();
 						this.RenderDashboardInformationText ();
-						if (this.m_iBonusRotateState == 0 && this.m_iCurrentWinningLineIndex >= 0 && this.m_iCurrentWinningLineIndex < this.currentWinningLines.Size ()) {
+						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT && this.m_iCurrentWinningLineIndex >= 0 && this.m_iCurrentWinningLineIndex < this.currentWinningLines.Size ()) {
 								this.leftStatusText.SetTextColor (this.currentWinningLines [this.m_iCurrentWinningLineIndex].payboxColor);
 								this.leftStatusText.SetText (this.currentWinningLines [this.m_iCurrentWinningLineIndex].text);
 								this.leftStatusText.Update ();
@@ -1790,14 +1790,14 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (Input.GetMouseButtonUp (0)) {
 						// Closing the award screen puts the bonus symbol back at reel 2 row 3,
 						// which InitBonus had set to wild.
-						if (this.m_pAwardScreenSprite.GetFadeLevel () == 1f && this.GetCurrentBonusID () == 1) {
+						if (this.m_pAwardScreenSprite.GetFadeLevel () == 1f && this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 								this.m_pAwardScreenSprite.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 250f);
 								this.m_pBonusMeterSprite.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 250f);
 								this.slotReels [2].SetSymbolType (3, RICHES_OF_RA_SYMBOL_BONUS);
 								this.m_pSampleBonusMusic.SetFadeOut (500f);
 								this.CheckPayoutStatus ();
 						}
-						if (this.GetCurrentBonusID () == 1 && this.bUpdatedRotatedSymbols && this.m_iBonusRotateState == 0) {
+						if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY && this.bUpdatedRotatedSymbols && this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT) {
 								Boolean flag = true;
 								for (Int32 i = 0; i < 5; i++) {
 										Int32 num = this.m_iReelStartsOnRowIndex [i];
@@ -1821,7 +1821,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 										this.ClearWinningLines ();
 										this.SetAllSymbolsState (SymbolStates.IDLE);
 										if (this.m_iCurrentRaRotationIndex < 12) {
-												this.m_iBonusRotateState = 1;
+												this.m_iBonusRotateState = ROR_ROTATE_STATE_SPINNING;
 												this.RotateRaSymbolsToNextSpot ();
 										} else {
 												this.m_eSubGameState = RichesofRaStates.SHOWING_TOTAL_WON;
@@ -1840,7 +1840,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		{
 				// During the rotate bonus the centre cell always draws as wild, whatever the reel
 				// holds.
-				if (this.GetCurrentBonusID () == 1 && reel == 2 && row == 3) {
+				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY && reel == 2 && row == 3) {
 						return this.GetWildSymbol ();
 				}
 				// Cells turned wild by spreading draw as wild, while the reel keeps its real
