@@ -909,13 +909,13 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				while (k < 5) {
 						// Only cells between each reel's start and end rows are used. Sprites and
 						// symbols are set only for those cells.
-						Int32 num = this.m_iReelStartsOnRowIndex [k];
-						while (num <= this.m_iReelEndsOnRowIndex [k]) {
-								this.m_iPreRotateSymbols [k, num] = this.slotReels [k].GetReelSymbol (num);
+						Int32 row = this.m_iReelStartsOnRowIndex [k];
+						while (row <= this.m_iReelEndsOnRowIndex [k]) {
+								this.m_iPreRotateSymbols [k, row] = this.slotReels [k].GetReelSymbol (row);
 								// The rotating sprite for each in-use cell is made here so later
 								// Update calls on those cells never see an unset sprite.
-								this.m_pmtRotatingSymbols [k, num] = new PhantomSprite (this.m_strLiftedSymbolTextures [this.m_iPreRotateSymbols [k, num]]);
-								num++;
+								this.m_pmtRotatingSymbols [k, row] = new PhantomSprite (this.m_strLiftedSymbolTextures [this.m_iPreRotateSymbols [k, row]]);
+								row++;
 						}
 						k++;
 				}
@@ -1034,9 +1034,9 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override String GetWinningSymbolSoundFilename ()
 		{
 				String result = "";
-				Int32 num = -1;
-				Int32 num2 = -1;
-				String[] array = new String[]{
+				Int32 iBestSymbol = -1;
+				Int32 iBestCredits = -1;
+				String[] strSymbolSounds = new String[]{
 						"RORAnkh",
 						"RORBird",
 						"",
@@ -1064,25 +1064,25 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 												// Picks the symbol of the best paying line that has
 												// a sound. The bonus symbol has an empty name, so it
 												// never wins here.
-												if (this.currentWinningLines [i].creditsWon > num2 && array [j].Length > 0) {
-														num2 = this.currentWinningLines [i].creditsWon;
-														num = j;
+												if (this.currentWinningLines [i].creditsWon > iBestCredits && strSymbolSounds [j].Length > 0) {
+														iBestCredits = this.currentWinningLines [i].creditsWon;
+														iBestSymbol = j;
 												}
 												break;
 										}
 								}
-						} else if (this.currentWinningLines [i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS && this.currentWinningLines [i].IsWinningSymbolType (this.GetScatterSymbol ()) && this.currentWinningLines [i].creditsWon > num2 && array [this.GetScatterSymbol ()].Length > 0) {
-								num2 = this.currentWinningLines [i].creditsWon;
-								num = this.GetScatterSymbol ();
+						} else if (this.currentWinningLines [i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS && this.currentWinningLines [i].IsWinningSymbolType (this.GetScatterSymbol ()) && this.currentWinningLines [i].creditsWon > iBestCredits && strSymbolSounds [this.GetScatterSymbol ()].Length > 0) {
+								iBestCredits = this.currentWinningLines [i].creditsWon;
+								iBestSymbol = this.GetScatterSymbol ();
 						}
 				}
-				if (num2 > 0) {
+				if (iBestCredits > 0) {
 						// Clears the winning-wild flag when the wild's own sound is chosen, so the
 						// wild sound is not played twice.
-						if (num == this.GetWildSymbol ()) {
+						if (iBestSymbol == this.GetWildSymbol ()) {
 								this.m_bNeedToPlayWinningWildSound = false;
 						}
-						result = array [num];
+						result = strSymbolSounds [iBestSymbol];
 				}
 				return result;
 		}
@@ -1171,8 +1171,8 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		{
 				// Range (0, 13) gives 0..12, matching the 13 entries, so the picked index is
 				// always valid.
-				Int32 num = UnityEngine.Random.Range (0, 13);
-				String[] array = new String[]{
+				Int32 iTextIndex = UnityEngine.Random.Range (0, 13);
+				String[] strTexts = new String[]{
 						"Good Luck",
 						"Gather the Riches",
 						"Worship the Sun god",
@@ -1187,7 +1187,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						"Good Luck",
 						"Good Luck"
 				};
-				return array [num];
+				return strTexts [iTextIndex];
 		}
 
 		public override void RenderGameLogoAndInfoBanners ()
@@ -1200,24 +1200,24 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public override void RenderGameOverlay ()
 		{
 				base.RenderGameOverlay ();
-				Boolean flag = false;
+				Boolean bFoundVisibleSprite = false;
 				Int32 i = 0;
 				while (i < 5) {
-						Int32 num = this.m_iReelStartsOnRowIndex [i];
-						while (num <= this.m_iReelEndsOnRowIndex [i]) {
-								this.m_pmtRotatingSymbols [i, num].Update ();
+						Int32 row = this.m_iReelStartsOnRowIndex [i];
+						while (row <= this.m_iReelEndsOnRowIndex [i]) {
+								this.m_pmtRotatingSymbols [i, row].Update ();
 								// Rotating sprites are drawn only in the rotate bonus. Once one
 								// visible sprite is found, every later cell in scan order is drawn
 								// too.
 								if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
-										if (this.m_pmtRotatingSymbols [i, num].GetFadeLevel () > 0f) {
-												flag = true;
+										if (this.m_pmtRotatingSymbols [i, row].GetFadeLevel () > 0f) {
+												bFoundVisibleSprite = true;
 										}
-										if (flag) {
-												this.m_pmtRotatingSymbols [i, num].Draw ();
+										if (bFoundVisibleSprite) {
+												this.m_pmtRotatingSymbols [i, row].Draw ();
 										}
 								}
-								num++;
+								row++;
 						}
 						i++;
 				}
@@ -1293,15 +1293,15 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						// below.
 						this.m_bSymbolHasTurnedWild [2, 3] = true;
 						for (Int32 i = 0; i < 5; i++) {
-								Int32 num = this.m_iReelStartsOnRowIndex [i];
-								while (num <= this.m_iReelEndsOnRowIndex [i]) {
-										this.m_iPreRotateSymbols [i, num] = this.slotReels [i].GetReelSymbol (num);
+								Int32 row = this.m_iReelStartsOnRowIndex [i];
+								while (row <= this.m_iReelEndsOnRowIndex [i]) {
+										this.m_iPreRotateSymbols [i, row] = this.slotReels [i].GetReelSymbol (row);
 										// Rebuilds the grid sprites with regular artwork at zero
 										// fade, so nothing is drawn until the first rotation.
-										this.m_pmtRotatingSymbols [i, num] = new PhantomSprite (this.m_strRegularSymbolTextures [this.m_iPreRotateSymbols [i, num]]);
-										this.m_pmtRotatingSymbols [i, num].SetFadeLevel (0f);
-										this.m_pmtRotatingSymbols [i, num].Update ();
-										num++;
+										this.m_pmtRotatingSymbols [i, row] = new PhantomSprite (this.m_strRegularSymbolTextures [this.m_iPreRotateSymbols [i, row]]);
+										this.m_pmtRotatingSymbols [i, row].SetFadeLevel (0f);
+										this.m_pmtRotatingSymbols [i, row].Update ();
+										row++;
 								}
 						}
 						for (Int32 j = 0; j < 5; j++) {
@@ -1356,7 +1356,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				}
 				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_WILD_SPREAD) {
 						this.m_pmtLightBeam.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 500f);
-						Int32 num2 = 0;
+						Int32 iSpreadIndex = 0;
 						for (Int32 l = 0; l < 5; l++) {
 								for (Int32 m = 0; m < 7; m++) {
 										this.m_bNeedToPlayWildLand [l, m] = false;
@@ -1364,41 +1364,41 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								}
 						}
 						for (Int32 n = 0; n < 5; n++) {
-								Int32 num3 = this.m_iReelStartsOnRowIndex [n];
-								while (num3 <= this.m_iReelEndsOnRowIndex [n]) {
+								Int32 row = this.m_iReelStartsOnRowIndex [n];
+								while (row <= this.m_iReelEndsOnRowIndex [n]) {
 										// Only wilds on a cell that has a spread list and at least
 										// one usable neighbour can spread; cells with an empty
 										// list never pass CanWildSpread, so the Random.Range over
 										// an empty list is never reached.
-										if (this.slotReels [n].GetReelSymbol (num3) == this.GetWildSymbol () && this.CanWildSpread (n, num3)) {
+										if (this.slotReels [n].GetReelSymbol (row) == this.GetWildSymbol () && this.CanWildSpread (n, row)) {
 												// Picks random neighbours until one is usable: not
 												// already turned wild and not a bonus, scatter or
 												// wild. CanWildSpread above guarantees at least one
 												// such neighbour exists, so the loop ends, but its
 												// run time is random.
-												for (num2 = UnityEngine.Random.Range (0, this.m_AvailableSpreadToSpots [n, num3].Size ()); this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y] || (this.slotReels [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, num3] [num2].y) == this.GetBonusSymbol () || (this.slotReels [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, num3] [num2].y) == this.GetScatterSymbol () || this.slotReels [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, num3] [num2].y) == this.GetWildSymbol ())); num2 = UnityEngine.Random.Range (0, this.m_AvailableSpreadToSpots [n, num3].Size ())) {
+												for (iSpreadIndex = UnityEngine.Random.Range (0, this.m_AvailableSpreadToSpots [n, row].Size ()); this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y] || (this.slotReels [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y) == this.GetBonusSymbol () || (this.slotReels [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y) == this.GetScatterSymbol () || this.slotReels [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x].GetReelSymbol ((int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y) == this.GetWildSymbol ())); iSpreadIndex = UnityEngine.Random.Range (0, this.m_AvailableSpreadToSpots [n, row].Size ())) {
 												}
 												// Marking the target as wild here also stops later
 												// wilds in this same scan from picking it, since the
 												// retry loop rejects cells already turned wild.
-												this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y] = true;
-												this.m_bNeedToPlayWildLand [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y] = true;
-												this.m_bWaitingToSpreadWild [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y] = true;
+												this.m_bSymbolHasTurnedWild [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y] = true;
+												this.m_bNeedToPlayWildLand [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y] = true;
+												this.m_bWaitingToSpreadWild [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y] = true;
 												this.m_pWildOverlayAnimTilemap.StartAnimating ();
 												// The overlay starts at the source wild's cell and
 												// is moved to the target cell, so the wild appears
 												// to slide across.
-												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y].SetMidPosition (SlotUtilityFunctions.GetSymbolMidPosition (n, num3, this.m_eSlotType));
-												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y].QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 1f, 250f);
-												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y].QueueMove (PhantomUtil.PhantomGetTimeMS (), SlotUtilityFunctions.GetSymbolMidPosition ((Int32)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (Int32)this.m_AvailableSpreadToSpots [n, num3] [num2].y, this.m_eSlotType), 500f);
+												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y].SetMidPosition (SlotUtilityFunctions.GetSymbolMidPosition (n, row, this.m_eSlotType));
+												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y].QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 1f, 250f);
+												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y].QueueMove (PhantomUtil.PhantomGetTimeMS (), SlotUtilityFunctions.GetSymbolMidPosition ((Int32)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (Int32)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y, this.m_eSlotType), 500f);
 												// The dummy action keeps the overlay's action queue
 												// non-empty for 1250 ms, and UpdateBonus waits for
 												// every queue to drain before it ends the spread
 												// bonus.
-												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y].QueueDummyAction (PhantomUtil.PhantomGetTimeMS (), 1250f);
-												this.m_pSampleWildLand [(int)this.m_AvailableSpreadToSpots [n, num3] [num2].x, (int)this.m_AvailableSpreadToSpots [n, num3] [num2].y].Play ();
+												this.m_pmtWildOverlays [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y].QueueDummyAction (PhantomUtil.PhantomGetTimeMS (), 1250f);
+												this.m_pSampleWildLand [(int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].x, (int)this.m_AvailableSpreadToSpots [n, row] [iSpreadIndex].y].Play ();
 										}
-										num3++;
+										row++;
 								}
 						}
 				}
@@ -1410,21 +1410,21 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
 						this.UpdatePaylineLayer ();
 						this.m_pRemainingRotationSprite.SetText ("Ra Rotations: " + (12 - this.m_iCurrentRaRotationIndex).ToString ());
-						Int32 num = 0;
+						Int32 iFullyShownCount = 0;
 						for (Int32 i = 0; i < 5; i++) {
-								Int32 num2 = this.m_iReelStartsOnRowIndex [i];
-								while (num2 <= this.m_iReelEndsOnRowIndex [i]) {
+								Int32 row = this.m_iReelStartsOnRowIndex [i];
+								while (row <= this.m_iReelEndsOnRowIndex [i]) {
 										// Counts sprites still fully shown. A rotation animation
 										// is in progress while any of them stays at full fade.
-										if (this.m_pmtRotatingSymbols [i, num2].GetFadeLevel () == 1f) {
-												num++;
+										if (this.m_pmtRotatingSymbols [i, row].GetFadeLevel () == 1f) {
+												iFullyShownCount++;
 										}
-										num2++;
+										row++;
 								}
 						}
 						// Keeps the rotate state at spinning for the whole animation, so payout
 						// counting below is paused.
-						if (num > 0) {
+						if (iFullyShownCount > 0) {
 								this.m_iBonusRotateState = ROR_ROTATE_STATE_SPINNING;
 						}
 						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT && this.bUpdatedRotatedSymbols) {
@@ -1440,24 +1440,24 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 												// under 20, 5 from 20, 10 from 50, and 50 from 500.
 												// For example, 23 left pays 5 and leaves 18, and the
 												// next tick pays 1.
-												Int32 num3 = 1;
+												Int32 iPayoutStep = 1;
 												if (this.m_i64CreditsToPayout >= 20L) {
-														num3 = 5;
+														iPayoutStep = 5;
 												}
 												if (this.m_i64CreditsToPayout >= 50L) {
-														num3 = 10;
+														iPayoutStep = 10;
 												}
 												if (this.m_i64CreditsToPayout >= 500L) {
-														num3 = 50;
+														iPayoutStep = 50;
 												}
 												// When less than one step is left, the full step is
 												// still added to the bonus total and the remainder
 												// is set to zero.
-												if (this.m_i64CreditsToPayout >= (Int64)num3) {
-														this.m_i64BonusWinAmount += (Int64)num3;
-														this.m_i64CreditsToPayout -= (Int64)num3;
+												if (this.m_i64CreditsToPayout >= (Int64)iPayoutStep) {
+														this.m_i64BonusWinAmount += (Int64)iPayoutStep;
+														this.m_i64CreditsToPayout -= (Int64)iPayoutStep;
 												} else {
-														this.m_i64BonusWinAmount += (Int64)num3;
+														this.m_i64BonusWinAmount += (Int64)iPayoutStep;
 														this.m_i64CreditsToPayout = 0L;
 												}
 												this.m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS ();
@@ -1490,7 +1490,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						}
 						// Applied only once every lifted sprite has faded below full. This keeps
 						// the reel data change hidden until the sliding sprites have finished.
-						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_SPINNING && num == 0) {
+						if (this.m_iBonusRotateState == ROR_ROTATE_STATE_SPINNING && iFullyShownCount == 0) {
 								this.m_iBonusRotateState = ROR_ROTATE_STATE_PAYING_OUT;
 								// Shifts the twelve ring symbols one step along the path, so each
 								// cell takes the symbol that was before it. Path cell 0 takes the
@@ -1515,17 +1515,17 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						}
 				}
 				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_WILD_SPREAD) {
-						Int32 num4 = 0;
+						Int32 iBusyOverlayCount = 0;
 						for (Int32 k = 0; k < 5; k++) {
-								Int32 num5 = this.m_iReelStartsOnRowIndex [k];
-								while (num5 <= this.m_iReelEndsOnRowIndex [k]) {
-										if (!this.m_pmtWildOverlays [k, num5].ActionsQueueEmpty ()) {
-												num4++;
+								Int32 row = this.m_iReelStartsOnRowIndex [k];
+								while (row <= this.m_iReelEndsOnRowIndex [k]) {
+										if (!this.m_pmtWildOverlays [k, row].ActionsQueueEmpty ()) {
+												iBusyOverlayCount++;
 										}
-										num5++;
+										row++;
 								}
 						}
-						if (num4 == 0) {
+						if (iBusyOverlayCount == 0) {
 								// The spread bonus ends 250 ms after every overlay's action queue
 								// has drained.
 								if (PhantomUtil.PhantomGetTimeMS () - this.m_fStateUpdateTimer > 250f) {
@@ -1693,21 +1693,21 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.RenderGameOverlay ();
 				}
 				if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY) {
-						Boolean flag = true;
+						Boolean bShowReelSymbols = true;
 						for (Int32 i = 0; i < 5; i++) {
-								Int32 num = this.m_iReelStartsOnRowIndex [i];
-								while (num <= this.m_iReelEndsOnRowIndex [i]) {
-										if (this.m_pmtRotatingSymbols [i, num].GetFadeLevel () == 1f) {
-												flag = false;
+								Int32 row = this.m_iReelStartsOnRowIndex [i];
+								while (row <= this.m_iReelEndsOnRowIndex [i]) {
+										if (this.m_pmtRotatingSymbols [i, row].GetFadeLevel () == 1f) {
+												bShowReelSymbols = false;
 										}
-										num++;
+										row++;
 								}
 						}
 						this.RenderPreReelPlateLayer ();
 						this.RenderPreSymbolLayer ();
 						// Hides the reel symbols while any sprite is fully shown, so the sliding
 						// sprites are not drawn over the old symbols.
-						if (flag) {
+						if (bShowReelSymbols) {
 								this.RenderSymbolsLayer ();
 						}
 						this.RenderSavedSymbolsLayer ();
@@ -1764,11 +1764,11 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		{
 				base.RenderSymbolOverlayLayer ();
 				for (Int32 i = 0; i < 5; i++) {
-						Int32 num = this.m_iReelStartsOnRowIndex [i];
-						while (num <= this.m_iReelEndsOnRowIndex [i]) {
-								this.m_pmtWildOverlays [i, num].Update ();
-								this.m_pmtWildOverlays [i, num].Draw ();
-								num++;
+						Int32 row = this.m_iReelStartsOnRowIndex [i];
+						while (row <= this.m_iReelEndsOnRowIndex [i]) {
+								this.m_pmtWildOverlays [i, row].Update ();
+								this.m_pmtWildOverlays [i, row].Draw ();
+								row++;
 						}
 				}
 		}
@@ -1798,21 +1798,21 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 								this.CheckPayoutStatus ();
 						}
 						if (this.GetCurrentBonusID () == RICHES_OF_RA_BONUS_ROTATE_REPAY && this.bUpdatedRotatedSymbols && this.m_iBonusRotateState == ROR_ROTATE_STATE_PAYING_OUT) {
-								Boolean flag = true;
+								Boolean bAllActionsComplete = true;
 								for (Int32 i = 0; i < 5; i++) {
-										Int32 num = this.m_iReelStartsOnRowIndex [i];
-										while (num <= this.m_iReelEndsOnRowIndex [i]) {
-												if (!this.m_pmtRotatingSymbols [i, num].ActionsComplete ()) {
-														flag = false;
+										Int32 row = this.m_iReelStartsOnRowIndex [i];
+										while (row <= this.m_iReelEndsOnRowIndex [i]) {
+												if (!this.m_pmtRotatingSymbols [i, row].ActionsComplete ()) {
+														bAllActionsComplete = false;
 												}
-												num++;
+												row++;
 										}
 								}
 								// A click skips the count-up only between rotations and only once
 								// all rotating sprites have finished their actions. The rest is
 								// added at once, then the next rotation starts or the total is
 								// shown.
-								if (this.m_i64CreditsToPayout > 0L && flag) {
+								if (this.m_i64CreditsToPayout > 0L && bAllActionsComplete) {
 										this.StopCreditCounterLoop ();
 										this.m_i64BonusWinAmount += this.m_i64CreditsToPayout;
 										this.m_bShownAllWinningPaylines = true;
@@ -2180,26 +2180,26 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 		public void RotateRaSymbolsToNextSpot ()
 		{
 				for (Int32 i = 0; i < 5; i++) {
-						Int32 num = this.m_iReelStartsOnRowIndex [i];
-						while (num <= this.m_iReelEndsOnRowIndex [i]) {
+						Int32 row = this.m_iReelStartsOnRowIndex [i];
+						while (row <= this.m_iReelEndsOnRowIndex [i]) {
 								// Snapshots the whole grid before the move. UpdateBonus reads this
 								// snapshot when it shifts the ring.
-								this.m_iPreRotateSymbols [i, num] = this.slotReels [i].GetReelSymbol (num);
-								num++;
+								this.m_iPreRotateSymbols [i, row] = this.slotReels [i].GetReelSymbol (row);
+								row++;
 						}
 				}
 				for (Int32 j = 0; j < 5; j++) {
-						Int32 num2 = this.m_iReelStartsOnRowIndex [j];
-						while (num2 <= this.m_iReelEndsOnRowIndex [j]) {
+						Int32 row = this.m_iReelStartsOnRowIndex [j];
+						while (row <= this.m_iReelEndsOnRowIndex [j]) {
 								// Ring cells get the lifted artwork so they stand out while they
 								// move; the other cells get the regular artwork.
-								if (this.m_bSymbolSpotsRotate [j, num2]) {
-										this.m_pmtRotatingSymbols [j, num2] = new PhantomSprite (this.m_strLiftedSymbolTextures [this.m_iPreRotateSymbols [j, num2]]);
+								if (this.m_bSymbolSpotsRotate [j, row]) {
+										this.m_pmtRotatingSymbols [j, row] = new PhantomSprite (this.m_strLiftedSymbolTextures [this.m_iPreRotateSymbols [j, row]]);
 								} else {
-										this.m_pmtRotatingSymbols [j, num2] = new PhantomSprite (this.m_strRegularSymbolTextures [this.m_iPreRotateSymbols [j, num2]]);
+										this.m_pmtRotatingSymbols [j, row] = new PhantomSprite (this.m_strRegularSymbolTextures [this.m_iPreRotateSymbols [j, row]]);
 								}
-								this.m_pmtRotatingSymbols [j, num2].SetMidPosition (SlotUtilityFunctions.GetSymbolMidPosition (j, num2, this.m_eSlotType));
-								num2++;
+								this.m_pmtRotatingSymbols [j, row].SetMidPosition (SlotUtilityFunctions.GetSymbolMidPosition (j, row, this.m_eSlotType));
+								row++;
 						}
 				}
 				for (Int32 k = 0; k < 12; k++) {
@@ -2211,15 +2211,15 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 						this.m_pmtRotatingSymbols [(int)this.m_RaRotationPath [k].x, (int)this.m_RaRotationPath [k].y].QueueDummyAction (PhantomUtil.PhantomGetTimeMS () + 125f, 1500f);
 				}
 				for (Int32 l = 0; l < 5; l++) {
-						Int32 num3 = this.m_iReelStartsOnRowIndex [l];
-						while (num3 <= this.m_iReelEndsOnRowIndex [l]) {
+						Int32 row = this.m_iReelStartsOnRowIndex [l];
+						while (row <= this.m_iReelEndsOnRowIndex [l]) {
 								// All sprites start fully shown, which marks the rotation as in
 								// progress, and fade out after 1500 ms. That fade ends the
 								// spinning state in UpdateBonus.
-								this.m_pmtRotatingSymbols [l, num3].SetFadeLevel (1f);
-								this.m_pmtRotatingSymbols [l, num3].Update ();
-								this.m_pmtRotatingSymbols [l, num3].QueueFade (PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 125f);
-								num3++;
+								this.m_pmtRotatingSymbols [l, row].SetFadeLevel (1f);
+								this.m_pmtRotatingSymbols [l, row].Update ();
+								this.m_pmtRotatingSymbols [l, row].QueueFade (PhantomUtil.PhantomGetTimeMS () + 1500f, 0f, 125f);
+								row++;
 						}
 				}
 				// Sounds are queued on one fixed sprite so the move loop and the stop sound play
