@@ -1259,18 +1259,18 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				// on the grid. Without a wild, the light beam is faded out and no bonus is queued.
 				if (this.GetNumberOfSymbolsOnReel (2, this.GetBonusSymbol (), false) > 0) {
 						if (this.GetTotalNumberOfSymbolsOnReels (this.GetWildSymbol ()) > 0) {
-								BonusInformation bonusInformation2 = new BonusInformation ();
-								bonusInformation2.fTimeToShowTriggered = 2000f;
-								bonusInformation2.fTimeToShowTriggered = 2000f;
-								bonusInformation2.eTaskType = BonusRoundTasks.BONUS;
-								bonusInformation2.iUniqueID = RICHES_OF_RA_BONUS_WILD_SPREAD;
-								bonusInformation2.bHideHUDItems = false;
-								bonusInformation2.bNeedsToShowPaylineInfo = false;
-								bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-								bonusInformation2.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor (this.m_eSlotType);
-								bonusInformation2.line.AddWinningSymbol (RICHES_OF_RA_SYMBOL_BONUS);
-								bonusInformation2.line.AddSymbolOfInterest (2, this.GetSymbolRowOnReel (2, this.GetBonusSymbol ()));
-								this.AddBonusToQueue (bonusInformation2, pQueue);
+								BonusInformation spreadBonusInformation = new BonusInformation ();
+								spreadBonusInformation.fTimeToShowTriggered = 2000f;
+								spreadBonusInformation.fTimeToShowTriggered = 2000f;
+								spreadBonusInformation.eTaskType = BonusRoundTasks.BONUS;
+								spreadBonusInformation.iUniqueID = RICHES_OF_RA_BONUS_WILD_SPREAD;
+								spreadBonusInformation.bHideHUDItems = false;
+								spreadBonusInformation.bNeedsToShowPaylineInfo = false;
+								spreadBonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+								spreadBonusInformation.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor (this.m_eSlotType);
+								spreadBonusInformation.line.AddWinningSymbol (RICHES_OF_RA_SYMBOL_BONUS);
+								spreadBonusInformation.line.AddSymbolOfInterest (2, this.GetSymbolRowOnReel (2, this.GetBonusSymbol ()));
+								this.AddBonusToQueue (spreadBonusInformation, pQueue);
 								return;
 						}
 						this.m_pmtLightBeam.QueueFade (PhantomUtil.PhantomGetTimeMS (), 0f, 250f);
@@ -1582,7 +1582,7 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				this.rightStatusText.SetMidPosition (this.dashboardInfoTextRect [2].Center ().x + 0.01171875f, this.rightStatusText.GetMidPosition ().y);
 				String text = "";
 				RenderTransform renderTransform = new RenderTransform ();
-				RenderTransform renderTransform2 = new RenderTransform ();
+				RenderTransform fadeInTransform = new RenderTransform ();
 				// Asks for money when credits cannot cover all lines at the current bet per line.
 				if (this.m_eGameState == GameStates.INSERTING_MONEY || (this.m_eGameState == GameStates.PLACING_BETS && this.m_iCredits < this.m_iBetPerLine * this.m_iPaylinesBetCount)) {
 						if (!this.m_bTournamentMode) {
@@ -1648,13 +1648,13 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (this.m_eGameState == GameStates.SHOWING_FREE_SPINS_TRIGGERED) {
 						// Fades the free-spin win text in over 2 s after the trigger; the exit
 						// branch below fades it out over the same time.
-						renderTransform.color.a = (renderTransform2.color.a = Mathf.Min (Mathf.Max (0f, this.GetLastStateUpdateTimeMS () / 2000f), 1f));
+						renderTransform.color.a = (fadeInTransform.color.a = Mathf.Min (Mathf.Max (0f, this.GetLastStateUpdateTimeMS () / 2000f), 1f));
 						renderTransform.color.a = 1f - renderTransform.color.a;
-						this.rightStatusText.SetFadeLevel (renderTransform2.color.a);
+						this.rightStatusText.SetFadeLevel (fadeInTransform.color.a);
 						this.rightStatusText.Update ();
 						this.rightStatusText.Draw ();
 				} else if (this.m_eGameState == GameStates.TRANSITION_OUT_OF_FREE_SPINS) {
-						renderTransform.color.a = (renderTransform2.color.a = Mathf.Min (Mathf.Max (0f, this.GetLastStateUpdateTimeMS () / 2000f), 1f));
+						renderTransform.color.a = (fadeInTransform.color.a = Mathf.Min (Mathf.Max (0f, this.GetLastStateUpdateTimeMS () / 2000f), 1f));
 						renderTransform.color.a = 1f - renderTransform.color.a;
 						this.rightStatusText.SetFadeLevel (renderTransform.color.a);
 						this.rightStatusText.Update ();
