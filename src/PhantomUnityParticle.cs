@@ -206,30 +206,30 @@ public class PhantomUnityParticle : MonoBehaviour
 
             if (this.bUseColorGradient == true)
             {
-                int numForAnim = (int)(interp * 127);
-                int animValue = this.colorIndex;
+                int sampleIndex = (int)(interp * 127);
+                int gradientRow = this.colorIndex;
 
-                this.color.r = this.colorGradient[numForAnim, animValue].r;
-                this.color.g = this.colorGradient[numForAnim, animValue].g;
-                this.color.b = this.colorGradient[numForAnim, animValue].b;
+                this.color.r = this.colorGradient[sampleIndex, gradientRow].r;
+                this.color.g = this.colorGradient[sampleIndex, gradientRow].g;
+                this.color.b = this.colorGradient[sampleIndex, gradientRow].b;
             }
 
             if (this.bUseOpacityGradient == true)
             {
-                int numForAnim = (int)(interp * 127);
-                int animValue = this.opacityIndex;
+                int sampleIndex = (int)(interp * 127);
+                int gradientRow = this.opacityIndex;
 
-                this.fade = this.opacityGradient[numForAnim, animValue];
+                this.fade = this.opacityGradient[sampleIndex, gradientRow];
             }
 
             if (this.bUseScaleGradient == true)
             {
-                int numForAnim = (int)(interp * 127);
-                int animValue = this.scaleIndex;
+                int sampleIndex = (int)(interp * 127);
+                int gradientRow = this.scaleIndex;
 
                 // The scale gradient multiplies the linear scale, while the colour and opacity
                 // gradients replace their linear values.
-                this.scale *= this.scaleGradient[numForAnim, animValue];
+                this.scale *= this.scaleGradient[sampleIndex, gradientRow];
             }
 
             
@@ -238,8 +238,8 @@ public class PhantomUnityParticle : MonoBehaviour
             {
                 this.offset.x = 0;
 
-                float currTime = PhantomUtil.PhantomGetTimeMS() - this.createTime;
-                float secondaryInterp = 2.0f * 3.1415927f * (currTime / this.period);
+                float elapsedTime = PhantomUtil.PhantomGetTimeMS() - this.createTime;
+                float secondaryInterp = 2.0f * 3.1415927f * (elapsedTime / this.period);
                 this.offset.y = this.amplitude * Mathf.Sin(secondaryInterp);
 
                 // The wave is built sideways to the path and then turned by the direction angle.
@@ -337,11 +337,11 @@ public class PhantomUnityParticle : MonoBehaviour
                 float uvOffsetLeft = 0;
                 float uvOffsetRight = 0;
 
-                float charTop = 0;
-                float charBottom = 0;
+                float cutTop = 0;
+                float cutBottom = 0;
 
-                float charLeft = 0;
-                float charRight = 0;
+                float cutLeft = 0;
+                float cutRight = 0;
 
 
 
@@ -368,33 +368,33 @@ public class PhantomUnityParticle : MonoBehaviour
                 {
                     if (newRect.y < this.clipRect.y)
                     {
-                        charTop = (this.clipRect.y - newRect.y);
+                        cutTop = (this.clipRect.y - newRect.y);
                         // The part cut off is turned into a UV offset by its share of the quad
                         // times one frame size, so clipping a quarter of the height of a 0.25
                         // frame moves V by 0.0625.
-                        uvOffsetTop = charTop / newRect.h * this.tilemapFrameSize.h;
+                        uvOffsetTop = cutTop / newRect.h * this.tilemapFrameSize.h;
                     }
 
                     if (newRect.y + newRect.h > this.clipRect.y + this.clipRect.h)
                     {
-                        charBottom = (newRect.y + newRect.h) - (this.clipRect.y + this.clipRect.h);
-                        uvOffsetBottom = charBottom / newRect.h * this.tilemapFrameSize.h;
+                        cutBottom = (newRect.y + newRect.h) - (this.clipRect.y + this.clipRect.h);
+                        uvOffsetBottom = cutBottom / newRect.h * this.tilemapFrameSize.h;
                     }
                     if (newRect.x < this.clipRect.x)
                     {
-                        charLeft = (this.clipRect.x - newRect.x);
-                        uvOffsetLeft = charLeft / newRect.w * this.tilemapFrameSize.w;
+                        cutLeft = (this.clipRect.x - newRect.x);
+                        uvOffsetLeft = cutLeft / newRect.w * this.tilemapFrameSize.w;
                     }
                     if (newRect.x + newRect.w > this.clipRect.x + this.clipRect.w)
                     {
-                        charRight = (newRect.x + newRect.w) - (this.clipRect.x + this.clipRect.w);
-                        uvOffsetRight = charRight / newRect.w * this.tilemapFrameSize.w;
+                        cutRight = (newRect.x + newRect.w) - (this.clipRect.x + this.clipRect.w);
+                        uvOffsetRight = cutRight / newRect.w * this.tilemapFrameSize.w;
                     }
-                    newRect.y = newRect.y + charTop;
-                    newRect.h = newRect.h - charBottom - charTop;
+                    newRect.y = newRect.y + cutTop;
+                    newRect.h = newRect.h - cutBottom - cutTop;
 
-                    newRect.x = newRect.x + charLeft;
-                    newRect.w = newRect.w - charRight - charLeft;
+                    newRect.x = newRect.x + cutLeft;
+                    newRect.w = newRect.w - cutRight - cutLeft;
 
 
 
@@ -404,28 +404,28 @@ public class PhantomUnityParticle : MonoBehaviour
 
                     // Reads back the UVs set above for this frame; indices follow the vertex order
                     // bottom left, top left, top right, bottom right.
-                    float topLeftU = this.particleMesh.uv[0][0];
-                    float topLeftV = this.particleMesh.uv[1][1];
+                    float leftU = this.particleMesh.uv[0][0];
+                    float topV = this.particleMesh.uv[1][1];
 
-                    float bottomRightU = this.particleMesh.uv[0][1];
-                    float bottomRightV = this.particleMesh.uv[2][0];
+                    float bottomV = this.particleMesh.uv[0][1];
+                    float rightU = this.particleMesh.uv[2][0];
 
 
-                    Vector2[] newUV = new Vector2[] { new Vector2(topLeftU + uvOffsetLeft, bottomRightU + uvOffsetBottom),//upper left corner
-                                                 new Vector2(topLeftU + uvOffsetLeft, topLeftV - uvOffsetTop),//lower left corner
-                                                 new Vector2(bottomRightV - uvOffsetRight, topLeftV - uvOffsetTop),//lower right corner
-                                                 new Vector2(bottomRightV - uvOffsetRight, bottomRightU + uvOffsetBottom)};//upper right
+                    Vector2[] newUV = new Vector2[] { new Vector2(leftU + uvOffsetLeft, bottomV + uvOffsetBottom),//lower left corner
+                                                 new Vector2(leftU + uvOffsetLeft, topV - uvOffsetTop),//upper left corner
+                                                 new Vector2(rightU - uvOffsetRight, topV - uvOffsetTop),//upper right corner
+                                                 new Vector2(rightU - uvOffsetRight, bottomV + uvOffsetBottom)};//lower right
                     particleMesh.uv = newUV;
                 }
             }
         }
 
-        PhantomRect base1 = DrawUtils.ConvertScreenSpaceRectToWorldSpace(newRect);
+        PhantomRect worldRect = DrawUtils.ConvertScreenSpaceRectToWorldSpace(newRect);
 
-        this.transform.position = new Vector3(base1.x, base1.y, (float)iZDepth);
+        this.transform.position = new Vector3(worldRect.x, worldRect.y, (float)iZDepth);
 
         // A quad outside the clip rect is kept alive but scaled to zero.
-        this.transform.localScale = new Vector3(base1.w * scale, base1.h * scale, 1f);
+        this.transform.localScale = new Vector3(worldRect.w * scale, worldRect.h * scale, 1f);
         this.transform.localRotation = Quaternion.Euler(0, 0, -rotate);
 
         if (offscreen)
