@@ -203,21 +203,21 @@ public class PhantomWordWrapText
 				// Scans the whole word, from i up to the next space, tab or newline, summing its
 				// width.
 				int iIndex = i;
-				float fThisCharWidth = 0;
+				float fWordWidth = 0;
 				// process the whole rest of the word
 				while( iIndex < m_strText.Length && !( m_strText[iIndex] == ' ' || m_strText[iIndex] == '\t' || m_strText[iIndex] == '\n'))
 				{
 					// get screen width of this character
-					fThisCharWidth += pFont.GetCharacterWidth(m_strText[iIndex]) / pFont.GetPixelsPerScreenWidth();
+					fWordWidth += pFont.GetCharacterWidth(m_strText[iIndex]) / pFont.GetPixelsPerScreenWidth();
 					
 					iIndex++;
 					
 					// check if this character carries this current line too far
-					if( fLinesWidthPerScreen[iCurrentLine-1] + fThisCharWidth >= m_TextArea_Rect.w	&& fLinesWidthPerScreen[iCurrentLine-1] != 0  )
+					if( fLinesWidthPerScreen[iCurrentLine-1] + fWordWidth >= m_TextArea_Rect.w	&& fLinesWidthPerScreen[iCurrentLine-1] != 0  )
 					{
 						// if so, move the whole word to a new line
 						iIndex = i;
-						fThisCharWidth = 0.0f;
+						fWordWidth = 0.0f;
 						// Overflow cuts the line just before the word. The new line has zero
 						// width, so the word is rescanned there, and the "not zero" test lets a
 						// word wider than the rectangle stay whole on its own line.
@@ -233,7 +233,7 @@ public class PhantomWordWrapText
 				if( bBeginNewWord )
 				{
 					// if some letter was moved to a new line, add the rest of the whole word to the NEW line
-					if( fLinesWidthPerScreen[iCurrentLine-1] + fThisCharWidth >= m_TextArea_Rect.w && fLinesWidthPerScreen[iCurrentLine-1] != 0  )
+					if( fLinesWidthPerScreen[iCurrentLine-1] + fWordWidth >= m_TextArea_Rect.w && fLinesWidthPerScreen[iCurrentLine-1] != 0  )
 					{
 						AllLinesOfText.Add( m_strText.Substring( iStartingIndex, iIndex - iStartingIndex ) );	
 						//moves i up to the index pointing to the last char of the word.
@@ -246,7 +246,7 @@ public class PhantomWordWrapText
 				// set new position to be at last char of new Word
 				i = iIndex - 1;
 				// increment text width size for this line by width of full word character count
-				fLinesWidthPerScreen[iCurrentLine-1] += fThisCharWidth;
+				fLinesWidthPerScreen[iCurrentLine-1] += fWordWidth;
 
 				break;
 			}
