@@ -119,11 +119,8 @@ public class PhantomEditableText: PhantomText
 	{
 		if(bHasFocus)
 		{
-    		char c;
-    		string inputString = Input.inputString;
-			foreach (char key in inputString)
+			foreach (char c in Input.inputString)
 			{
-				c = key; 
         		if (c == "\b"[0])
         		{
 					// Backspace on empty text does nothing.
