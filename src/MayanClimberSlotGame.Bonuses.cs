@@ -285,7 +285,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 	{
 		bool bDoSecondScreenBonus = false;
 		int iBank = 0;
-		while(!bDoSecondScreenBonus && iBank < 4)
+		while(!bDoSecondScreenBonus && iBank < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT)
 		{
 			// A bank triggers once its meter fill reaches 1.0; banks are checked in order and the
 			// first full one wins, so a lower bank takes priority when several are full.

@@ -144,7 +144,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
         i = 0;
         // There is one progressive text area per bank. It takes its rect from the entry with the
         // same index in progressiveBankTextRect, so both arrays need at least four entries.
-        while (i < 4)
+        while (i < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT)
         {
             m_pTextAreaProgressive[i] = new PhantomFiveReelConvertedSlotGame.PhantomTextArea();
             m_pTextAreaProgressive[i].Create(progressiveBankTextRect[i]);

@@ -121,7 +121,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_SEASHELLS] = 600f;
 		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_OBSIDIAN] = 650f;
 		dwMaxUpdateTimes[(int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_GOLD] = 750f;
-		for(int iBank = 0; iBank < 4; ++iBank)
+		for(int iBank = 0; iBank < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++iBank)
 		{
 			for(int prog = 0; prog < 2; ++prog)
 			{
@@ -144,7 +144,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 
 	public void UpdateProgressiveBankroll()
 	{
-		for(int iBank = 0; iBank < 4; ++iBank)
+		for(int iBank = 0; iBank < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++iBank)
 		{
 			for(int prog = 0; prog < 2; ++prog)
 			{
@@ -158,7 +158,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 
 	public void RenderProgressiveBankroll()
 	{
-		for(int iBank = 0; iBank < 4; ++iBank)
+		for(int iBank = 0; iBank < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++iBank)
 		{
 			// Draws the copy chosen by bDreamWorld, index 1 when it is set and 0 otherwise.
 			m_pTextAreaProgressive[iBank].SetText(GetFormattedString(m_pProgressiveJackpot[(bDreamWorld?1:0), iBank].GetCurrentValue()));
@@ -589,7 +589,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 
 	public void InitBankMeters()
 	{
-		for(int i=0; i < 4; ++i)
+		for(int i=0; i < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++i)
 		{
 			for(int p=0; p < 2; ++p)
 			{
@@ -609,7 +609,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		int i = 0;
 		int p = 0;
 		int itemsUpdating = 0;
-		for(i=0; i < 4; ++i)
+		for(i=0; i < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++i)
 		{
 			for(p=0; p < 2; ++p)
 			{
@@ -629,7 +629,7 @@ public partial class MayanClimberSlotGame : PhantomFiveReelConvertedSlotGame
 		transform.rotate = -90.0f;
 		// The meter frame is drawn before the fills.
 		m_strProgressMeters.DrawMid(0.4981250f, 0.0333333350f, transform);
-		for(int i=0; i < 4; ++i)
+		for(int i=0; i < (int)MAYAN_PP_PROGRESSIVE_BANKS.MAYAN_PP_PROGRESSIVE_BANK_COUNT; ++i)
 		{
 			PhantomRect clipRect;
 			// The clip width is the fill level times the meter width. For example, a fill of 0.5
