@@ -1243,7 +1243,6 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (this.GetSymbolImageIndex (2, 3) == RICHES_OF_RA_SYMBOL_BONUS) {
 						BonusInformation bonusInformation = new BonusInformation ();
 						bonusInformation.fTimeToShowTriggered = 2000f;
-						bonusInformation.fTimeToShowTriggered = 2000f;
 						bonusInformation.eTaskType = BonusRoundTasks.BONUS;
 						bonusInformation.iUniqueID = RICHES_OF_RA_BONUS_ROTATE_REPAY;
 						bonusInformation.bHideHUDItems = false;
@@ -1260,7 +1259,6 @@ public class RichesofRaSlotGame : PhantomHexSlotGame
 				if (this.GetNumberOfSymbolsOnReel (2, this.GetBonusSymbol (), false) > 0) {
 						if (this.GetTotalNumberOfSymbolsOnReels (this.GetWildSymbol ()) > 0) {
 								BonusInformation spreadBonusInformation = new BonusInformation ();
-								spreadBonusInformation.fTimeToShowTriggered = 2000f;
 								spreadBonusInformation.fTimeToShowTriggered = 2000f;
 								spreadBonusInformation.eTaskType = BonusRoundTasks.BONUS;
 								spreadBonusInformation.iUniqueID = RICHES_OF_RA_BONUS_WILD_SPREAD;
