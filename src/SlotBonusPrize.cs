@@ -11,7 +11,7 @@ public class SlotBonusPrize
 	public PhantomFont pFont;
 	public string strTextureFilename;
 	public string strSecondaryFilename;
-	public PhantomFiveReelConvertedSlotGame.PhantomBinkVideo strBinkFilename;
+	public PhantomFiveReelConvertedSlotGame.PhantomBinkVideo pBinkVideo;
 	public string strSFXFilename;
 	public PhantomSample pSample;
 	public PhantomSprite movingTexture;

@@ -86,11 +86,11 @@ public class SlotBonusPrizeDisplay
 					{
 						prize.movingTexture.SetFadeLevel(1f);
 					}
-					if (prize.strBinkFilename != null)
+					if (prize.pBinkVideo != null)
 					{
 						// Rewinds the animation to its first frame so it plays from the start on
 						// release.
-						prize.strBinkFilename.SetCurrentFrame(0);
+						prize.pBinkVideo.SetCurrentFrame(0);
 						prize.movingTexture.QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 					}
 					if (prize.fScaleUpDuration > 0f)
@@ -341,9 +341,9 @@ public class SlotBonusPrizeDisplay
 			prize.pSample = new PhantomSample();
 			prize.pSample.LoadSound(prize.strSFXFilename);
 		}
-		if (prize.strBinkFilename != null)
+		if (prize.pBinkVideo != null)
 		{
-			prize.movingTexture = new PhantomSprite(prize.strBinkFilename);
+			prize.movingTexture = new PhantomSprite(prize.pBinkVideo);
 			prize.movingTexture.SetMidPosition(prize.pSpawnPoint);
 			prize.movingTexture.SetFadeLevel(0f);
 			// Starts the animation when the prize spawns. Release queues the start again after
